@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// An empty singleton with no members.
+/// </summary>
+public class ShaderMgr : Singleton<ShaderMgr>
+{
+}

@@ -1,0 +1,37 @@
+using System.Reflection;
+
+namespace UnityNetwork
+{
+    public class NetPacketRecv
+    {
+        public int msgNo;
+        public int idx = 0;
+        public object obj;
+        public MethodInfo callBack;
+
+        /// <summary>
+        /// Calls the handler statically with the deserialized object as its only argument; nothing
+        /// happens when no handler is set.
+        /// </summary>
+        public void exce()
+        {
+            if (callBack != null)
+            {
+                callBack.Invoke(null, new object[] { obj });
+            }
+        }
+    }
+    /// <summary>
+    /// Input to MessageParse.Write: the message number and the object to serialize with protobuf.
+    /// </summary>
+    public class NetPacketSend
+    {
+        public int msgNo;
+        public object obj;
+        public NetPacketSend(int msgNo, object obj)
+        {
+            this.msgNo = msgNo;
+            this.obj = obj;
+        }
+    }
+}
