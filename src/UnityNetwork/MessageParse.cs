@@ -42,9 +42,8 @@ namespace UnityNetwork
             }
             NetPacketRecv packet = new NetPacketRecv();
             packet.msgNo = msgNo;
-            // Only the MethodInfo is kept and exce passes a null target, so handlers must be
-            // static.
-            packet.callBack = msgType.callback.Method;
+            // The whole delegate is kept, so instance handlers run on their own objects.
+            packet.callBack = msgType.callback;
             MemoryStream ms = new MemoryStream(data);
             ms.SetLength(data.Length);
             try

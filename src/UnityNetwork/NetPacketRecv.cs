@@ -1,4 +1,4 @@
-using System.Reflection;
+using System;
 
 namespace UnityNetwork
 {
@@ -7,17 +7,17 @@ namespace UnityNetwork
         public int msgNo;
         public int idx = 0;
         public object obj;
-        public MethodInfo callBack;
+        public Delegate callBack;
 
         /// <summary>
-        /// Calls the handler statically with the deserialized object as its only argument; nothing
-        /// happens when no handler is set.
+        /// Calls the handler on its own target with the deserialized object as its only argument;
+        /// nothing happens when no handler is set.
         /// </summary>
         public void exce()
         {
             if (callBack != null)
             {
-                callBack.Invoke(null, new object[] { obj });
+                callBack.DynamicInvoke(obj);
             }
         }
     }
