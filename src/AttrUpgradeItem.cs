@@ -1,7 +1,6 @@
 using UnityEngine;
 using Game;
 using message;
-using Sweet;
 
 public class AttrUpgradeItem : BaseUIItem
 {

@@ -1,5 +1,6 @@
 using System;
 using GNetwork;
+using UnityNetwork;
 using EvveMex;
 using UnityEngine;
 

@@ -1492,8 +1492,8 @@ public class GameModule : Singleton<GameModule>
             // The skill list is read through the property, so an unset list sends an empty one
             // rather than failing.
             login.skill_list.AddRange(CurrentSelectSkillList);
-            NetPacketSend packet = new NetPacketSend((int)MsgType.Login, login);
-            byte[] buffer = MessageParser.Write(packet);
+            UnityNetwork.NetPacketSend packet = new UnityNetwork.NetPacketSend((int)MsgType.Login, login);
+            byte[] buffer = UnityNetwork.MessageParse.Write(packet);
 
             // A null buffer from the parser is treated like a failed connect: the panel closes and
             // a re-login is offered.
@@ -2017,7 +2017,7 @@ public class GameModule : Singleton<GameModule>
     public void RequestHonorList(UInt64 RoleId, System.Action onfinish = null)
     {
         onHonorListFinish = onfinish;
-        HttpManager.Instance.httpRequest(
+        HttpManager.Instance.httpRequest<m_honor_list_toc, RetErrorMsg>(
             HttpManager.HttpMsgURL,
             (int)MsgType.HonorList,
             H_OnHonorList,
@@ -2059,7 +2059,7 @@ public class GameModule : Singleton<GameModule>
     public void RequestCheckSeason(System.Action onfinish = null)
     {
         onfinishSeason = onfinish;
-        HttpManager.Instance.httpRequest(
+        HttpManager.Instance.httpRequest<m_check_season_toc, RetErrorMsg>(
             HttpManager.HttpMsgURL,
             (int)MsgType.CheckSeason,
             H_OnCheckSeason);

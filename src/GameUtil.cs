@@ -7,7 +7,7 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.Security.Cryptography;
 using message;
 using System;
-using GameData;
+using static GameData;
 using SimpleJson;
 using System.Text.RegularExpressions;
 

@@ -1,7 +1,6 @@
 using System;
 using Mono.Xml;
 using System.Security;
-using MarchingBytes;
 using UnityEngine;
 
 public class GlobalMarkCfg : Singleton<GlobalMarkCfg>

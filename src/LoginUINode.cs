@@ -1,5 +1,4 @@
 using UnityEngine;
-using FastBuf;
 /// <summary>
 /// Node map for the login screen. Each field is filled by looking up its name in the root's
 /// UIRefrence, so the names used here must match the names registered there.

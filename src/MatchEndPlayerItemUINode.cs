@@ -1,5 +1,4 @@
 using UnityEngine;
-using FastBuf;
 /// <summary>
 /// One player row on the match-end screen. The MatchEnd node keeps one instance of it, filled from
 /// its Item_MatchEndPlayerItem object.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using FastBuf;
 /// <summary>
 /// Node map for the match-end summary. It holds one nested player-row node plus the score, team
 /// statistics and experience widgets.

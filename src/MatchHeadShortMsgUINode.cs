@@ -1,5 +1,4 @@
 using UnityEngine;
-using FastBuf;
 /// <summary>
 /// Only holds one short-message item node. It has no widgets or buttons of its own.
 /// </summary>

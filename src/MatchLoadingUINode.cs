@@ -1,5 +1,4 @@
 using UnityEngine;
-using FastBuf;
 /// <summary>
 /// Loading screen with one animated sprite and three labels. It registers no buttons.
 /// </summary>

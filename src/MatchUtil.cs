@@ -4,7 +4,7 @@ using System;
 using Game;
 using EvveMex;
 using Random = UnityEngine.Random;
-using GameData;
+using static GameData;
 using System.Text.RegularExpressions;
 
 /// <summary>

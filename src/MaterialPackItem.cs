@@ -1,4 +1,3 @@
-using GameHelper;
 using message;
 using UnityEngine;
 

@@ -561,7 +561,7 @@ public class MicPhoneCenter : MonoBehaviour
         {
             stream.WriteProtocal(2);
         }
-        stream.WriteData<P2PMicInfo>(data);
+        stream.WriteData(data);
         Singleton<P2PMessageManager>.Instance.SendMessage(stream, IP);
 
         if (datas != null && datas.Length > 0)

@@ -1,6 +1,4 @@
 using UnityEngine;
-using CSGame;
-using CSGame.UI;
 /// <summary>
 /// Binds the role choose screen: three icon items, three skill items, the dark overlays and
 /// highlight, the enter and continue panels, and six buttons.

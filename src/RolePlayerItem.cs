@@ -1,7 +1,6 @@
 using UnityEngine;
-using AvatarConfig;
+using static AvatarConfig;
 using message;
-using table;
 
 /// <summary>
 /// 形象设置页面 形象item

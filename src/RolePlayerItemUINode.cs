@@ -1,6 +1,4 @@
 using UnityEngine;
-using CSGame;
-using CSGame.UI;
 /// <summary>
 /// Binds one item on the role center list: the on-use, to-use and item buttons, plus the doom and
 /// not-have markers and the icon.

@@ -1,6 +1,4 @@
 using UnityEngine;
-using CSGame;
-using CSGame.UI;
 /// <summary>
 /// Binds the skill choose screen: six skill slots and the detail panel for the current skill.
 /// </summary>

@@ -1,6 +1,4 @@
 using UnityEngine;
-using CSGame;
-using CSGame.UI;
 /// <summary>
 /// Binds the season result box. It holds two cup entries, index 0 and 1, each with an icon, a name,
 /// a super-star block and seven star sprites.

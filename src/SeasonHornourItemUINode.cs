@@ -1,6 +1,4 @@
 using UnityEngine;
-using CSGame;
-using CSGame.UI;
 /// <summary>
 /// Binds one season honour entry: the season icon and name, the cup name and state, seven star
 /// sprites and a super-star block.

@@ -1,6 +1,4 @@
 using UnityEngine;
-using CSGame;
-using CSGame.UI;
 /// <summary>
 /// Binds the settings screen, which has two pages selected by toggles. Each page is a child node
 /// bound to its own root.

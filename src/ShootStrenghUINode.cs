@@ -1,6 +1,4 @@
 using UnityEngine;
-using CSGame;
-using CSGame.UI;
 /// <summary>
 /// Binds the shot power widgets: the strength slider, the colour and area sprites, the block and
 /// pass markers, and the glow effect. It registers no buttons.

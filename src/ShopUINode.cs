@@ -1,6 +1,4 @@
 using UnityEngine;
-using CSGame;
-using CSGame.UI;
 /// <summary>
 /// Binds the shop screen: three tab toggles with their labels, three currency labels and a close
 /// button.

@@ -1,6 +1,4 @@
 using UnityEngine;
-using CSGame;
-using CSGame.UI;
 /// <summary>
 /// Binds four coloured labels for short messages: green, orange, yellow and red. It registers no
 /// buttons.

@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 using GNetwork;
+using UnityNetwork;
 using ProtoBuf;
 using ProtoBuf.Meta;
 

@@ -12,6 +12,11 @@ public enum TcpLoginState
     TCP_SOCKET_CONNECT_SUCCESS,
     TCP_REQUEST_LOGIN,
     TCP_LOGIN_SUCCESS,
+    // The names GameModule gives the chat link's states, numbered as in GWLoginState.
+    CONNECT_NONE = 1,
+    CONNECT_PENDING = 2,
+    CONNECT_OK = 3,
+    LOGIN_OK = 4,
 }
 
 
@@ -139,7 +144,7 @@ public class TcpNetMgr
             Singleton<GameModule>.Instance.ResetPing(); 
             // Only links that have reached gateway registration or later are checked. Earlier
             // states have no session to recover.
-            if (GWNetManager.CurrentGWState >=GWStateType.GW_REQUEST_REG)
+            if ((int)GWNetManager.CurrentGWState >= (int)GWStateType.GW_REQUEST_REG)
             {
                 if (TSingleton<GWNetManager>.Instance.IsConnected==false)//网关的链接断开了
                 {

@@ -1,7 +1,6 @@
 using chatspace;
 using message;
 using UnityEngine;
-using WordSpace;
 
 /// <summary>
 /// 队伍聊天对象item

@@ -194,7 +194,7 @@ public class UIAttackAssist
 		Vector3 ballPos = Ball.instance.transform.position;
 
 		// A receiver within 15 units of the ball is never flagged.
-		if(MathUnity.GetDistance2D(ballPos,recieverPos) <= 15f)
+		if(GCore.MathUnity.GetDistance2D(ballPos,recieverPos) <= 15f)
 		{
 			return false;
 		}

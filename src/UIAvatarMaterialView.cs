@@ -1,4 +1,4 @@
-using AvatarConfig;
+using static AvatarConfig;
 using UnityEngine;
 
 public class UIAvatarMaterialView : BaseUI

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using MobileCinema;
 using message;
-using GameHelper;
 using Game;
 
 /// <summary>

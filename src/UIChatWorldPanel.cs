@@ -4,8 +4,6 @@ using chatspace;
 using message;
 using System.Collections.Generic;
 using Random = UnityEngine.Random;
-using WordSpace;
-using deskapi;
 
 public class UIChatWorldPanel : MonoBehaviour
 {

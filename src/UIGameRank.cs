@@ -39,6 +39,8 @@ public class UIGameRank : BaseUI
         Day,
         Month,
         Total,
+        // The period whose ranks are kept for the rise and fall marks.
+        Ten = Day,
     }
     /// <summary>
     /// Shared by the fans tab and all three position tabs, so switching between them keeps the same

@@ -1,8 +1,6 @@
 using System;
-using GameHelper;
 using UnityEngine;
 using message;
-using MobileCinema;
 using Game;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using GameHelper;
 
 /// <summary>
 /// Two-ingredient layout: the target in slot 0 and the ingredients in slots 1 and 2.

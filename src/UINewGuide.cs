@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using equip;
-using datavo;
 using message;
 using Game;
 

@@ -1,4 +1,3 @@
-using LocalModels.Bean;
 
 public class UIReplay
 {

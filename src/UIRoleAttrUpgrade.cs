@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Debuger = Game.Debuger;
 using UnityEngine;
-using Sweet;
 
 /// <summary>
 /// Level-up screen for one role. The static position, level and callback fields are set by

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Sweet;
-using Debuger = Game.Debuger;
 using message;
 using Game;
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameHelper;
 
 /// <summary>
 /// Shop front with box, players and equipment tabs, showing the player's money.

@@ -1,10 +1,8 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using GameHelper;
 using message;
 using UnityEngine;
-using MobileCinema;
 using Game;
 
 /// <summary>

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Game;
 using GNetwork;
 using message;
-using net;
 
 /// <summary>
 /// Lists followed players who can be invited. Ticked players are kept in

@@ -2,7 +2,6 @@ using UnityEngine;
 using Game;
 using GNetwork;
 using message;
-using net;
 
 /// <summary>
 /// Shows pending team invites one at a time from teamInvitePushQueue. Each invite shown gets a yes

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Game;
 using GNetwork;
 using message;
-using net;
 
 /// <summary>
 /// Lobby for a team of up to three. It is rebuilt from GameData.teamUserInfoList each time the

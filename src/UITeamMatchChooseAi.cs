@@ -2,7 +2,6 @@ using UnityEngine;
 using Game;
 using GNetwork;
 using message;
-using net;
 
 /// <summary>
 /// Picks an AI role for the slot held in GameData.changePlayerTeamUserInfo.

@@ -1,7 +1,6 @@
 using UnityEngine;
 using Game;
 using GNetwork;
-using net;
 
 /// <summary>
 /// Shows progress toward three finished matches.

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using GNetwork;
 using message;
-using net;
 
 /// <summary>
 /// Lists rival match records from GameData.MatchMemberRecord, one row per record.

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using AvatarConfig;
+using static AvatarConfig;
 
 public class UIUtil
 {

@@ -64,7 +64,9 @@ internal enum EquipState
 public enum GameState
 {
     Login,
-    Match
+    Match,
+    // Out of a match: the state GoLogin sets.
+    IDLE = Login
 }
 
 /// <summary>
@@ -90,7 +92,11 @@ public enum GWLoginState
     CONNECT_NONE = 1,
     CONNECT_PENDING = 2,
     CONNECT_OK = 3,
-    LOGIN_OK = 4
+    LOGIN_OK = 4,
+    // Thresholds between connecting and logged in, never set as states: from here on the
+    // link counts as connected and its loss is checked.
+    REQUEST_AUTH_TOKEN_OK = 3,
+    LOGIN_PENDING = 3
 }
 
 public enum HttpErrCode
@@ -167,18 +173,6 @@ public enum PlayerPos
     D
 }
 
-/// <summary>
-/// Uses the same numbers as GWLoginState. Casting between the two works only while both keep them
-/// identical.
-/// </summary>
-public enum TcpLoginState
-{
-    CONNECT_NONE = 1,
-    CONNECT_PENDING = 2,
-    CONNECT_OK = 3,
-    LOGIN_OK = 4
-}
-
 public enum TeamSide
 {
     Home,
@@ -188,14 +182,6 @@ public enum TeamSide
 public enum UIActionType
 {
     Delay
-}
-
-public enum UserBoxInputType
-{
-    None,
-    Ineger_Limit_8,
-    String_Limit_4,
-    String_Limit_8
 }
 
 namespace GNetwork
@@ -309,7 +295,10 @@ namespace Game
         Stop,
         Playing,
         Interrup,
-        KickOff
+        KickOff,
+        // No match running: the status before the first match and after QuitMatch.
+        IDLE = Stop,
+        None = Stop
     }
 
     public enum ReplayStatus

@@ -3,7 +3,7 @@ using message;
 using System.Collections.Generic;
 using UMA;
 using System;
-using AvatarConfig;
+using static AvatarConfig;
 
 namespace Game
 {

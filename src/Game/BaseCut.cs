@@ -50,7 +50,7 @@ public class GoalCut : BaseCut
 
         var player = TSingleton<MatchPlayerManager>.Instance.GetPlayer(cutdata.playerid);
 
-        if (Singleton<MatchData>.Instance.SelfTeam.TeamID == cutdata.teamid)
+        if ((int)Singleton<MatchData>.Instance.SelfTeam.TeamID == cutdata.teamid)
         {
             Singleton<MatchCameraManager>.Instance.GoGoal(0, player.transform);
         }
@@ -90,7 +90,7 @@ public class GoalCut : BaseCut
         Singleton<MatchReplayer>.Instance.Replay(OnReplayEnd, 5f);
 		// Updated once right away so the replay has state before the replay camera is set up.
 		Singleton<MatchReplayer>.Instance.Update();
-		if (Singleton<MatchData>.Instance.SelfTeam.TeamID == cutdata.teamid)
+		if ((int)Singleton<MatchData>.Instance.SelfTeam.TeamID == cutdata.teamid)
 		{
 			Singleton<MatchCameraManager>.Instance.GoReplay(0);
 		}

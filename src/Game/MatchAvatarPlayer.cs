@@ -12,7 +12,7 @@ namespace Game
     /// </summary>
     public class MatchAvatarPlayer : MonoBehaviour
     {
-        private UMADynamicAvatar avatar;
+        private UMA.UMADynamicAvatar avatar;
 
         private MatchPlayer player;
 
@@ -29,7 +29,7 @@ namespace Game
 
             this.IsLoaded = false;
 
-            avatar = gameObject.AddComponent<UMADynamicAvatar>();
+            avatar = gameObject.AddComponent<UMA.UMADynamicAvatar>();
             avatar.Initialize();
             UMA.UMAData umaData = avatar.umaData;
             umaData.umaRecipe = new UMA.UMAData.UMARecipe();

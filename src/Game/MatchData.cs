@@ -1,4 +1,3 @@
-using Common.ServerConfig;
 using System.Collections.Generic;
 using System;
 using UnityEngine;

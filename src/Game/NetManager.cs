@@ -1,5 +1,5 @@
 using GNetwork;
-using GCGame;
+using UnityNetwork;
 using EvveMex;
 using UnityEngine;
 using System.Net.Sockets;

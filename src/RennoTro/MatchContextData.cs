@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Common.ServerConfig;
 
 namespace RennoTro {
     public class MatchContextData : Singleton<MatchContextData> {

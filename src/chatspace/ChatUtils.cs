@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using EmojiContainer;
-using YoYo;
 using message;
 using System.Collections;
 

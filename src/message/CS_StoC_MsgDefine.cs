@@ -22,6 +22,10 @@ namespace message
         /// </summary>
         [global::ProtoBuf.ProtoEnum(Name = @"JOB_MAX", Value = 4)]
         JOB_MAX = 4,
+        // The positions chosen for an AI team-mate; they travel as the same position numbers.
+        SELECT_ROLE_AI_FW = JOB_F,
+        SELECT_ROLE_AI_MF = JOB_M,
+        SELECT_ROLE_AI_DF = JOB_D,
     }
 
     /// <summary>
@@ -355,5 +359,115 @@ namespace message
         // 各服务器之间通信协议
         [global::ProtoBuf.ProtoEnum(Name = @"S2SType", Value = 10002)]
         S2SType = 10002,
+
+        // Names the client code uses for the numbers above (GmAvatarAddMaterial is new: a GM tool
+        // adding avatar materials).
+
+        [global::ProtoBuf.ProtoEnum(Name = @"RetErrorCode", Value = 101)]
+        RetErrorCode = 101,
+        [global::ProtoBuf.ProtoEnum(Name = @"UserDetailInfo", Value = 27)]
+        UserDetailInfo = 27,
+        [global::ProtoBuf.ProtoEnum(Name = @"RenameUserNoteName", Value = 28)]
+        RenameUserNoteName = 28,
+        [global::ProtoBuf.ProtoEnum(Name = @"SetFillInfo", Value = 29)]
+        SetFillInfo = 29,
+        [global::ProtoBuf.ProtoEnum(Name = @"RetRelationStat", Value = 31)]
+        RetRelationStat = 31,
+        [global::ProtoBuf.ProtoEnum(Name = @"RetLastLoginGSInfo", Value = 26)]
+        RetLastLoginGSInfo = 26,
+        [global::ProtoBuf.ProtoEnum(Name = @"GameCenterLogin", Value = 14)]
+        GameCenterLogin = 14,
+        [global::ProtoBuf.ProtoEnum(Name = @"RetFansNumRank", Value = 37)]
+        RetFansNumRank = 37,
+        [global::ProtoBuf.ProtoEnum(Name = @"RetJobNumRank", Value = 38)]
+        RetJobNumRank = 38,
+        [global::ProtoBuf.ProtoEnum(Name = @"RetGLevelRank", Value = 39)]
+        RetGLevelRank = 39,
+        [global::ProtoBuf.ProtoEnum(Name = @"RetChatPlayerState", Value = 43)]
+        RetChatPlayerState = 43,
+        [global::ProtoBuf.ProtoEnum(Name = @"LogError", Value = 205)]
+        LogError = 205,
+        [global::ProtoBuf.ProtoEnum(Name = @"RetGWAddr", Value = 401)]
+        RetGWAddr = 401,
+        [global::ProtoBuf.ProtoEnum(Name = @"ReqGWLogin", Value = 402)]
+        ReqGWLogin = 402,
+        [global::ProtoBuf.ProtoEnum(Name = @"GWHeartBeat", Value = 403)]
+        GWHeartBeat = 403,
+        [global::ProtoBuf.ProtoEnum(Name = @"UnfollowUser", Value = 606)]
+        UnfollowUser = 606,
+        [global::ProtoBuf.ProtoEnum(Name = @"RivalsList", Value = 609)]
+        RivalsList = 609,
+        [global::ProtoBuf.ProtoEnum(Name = @"BlacksList", Value = 610)]
+        BlacksList = 610,
+        [global::ProtoBuf.ProtoEnum(Name = @"AddBlackUser", Value = 611)]
+        AddBlackUser = 611,
+        [global::ProtoBuf.ProtoEnum(Name = @"RemoveBlackUser", Value = 612)]
+        RemoveBlackUser = 612,
+        [global::ProtoBuf.ProtoEnum(Name = @"MyMatchRecords", Value = 614)]
+        MyMatchRecords = 614,
+        [global::ProtoBuf.ProtoEnum(Name = @"RetChatAddr", Value = 801)]
+        RetChatAddr = 801,
+        [global::ProtoBuf.ProtoEnum(Name = @"ChatHeartBeat", Value = 803)]
+        ChatHeartBeat = 803,
+        [global::ProtoBuf.ProtoEnum(Name = @"GmAvatarAddMaterial", Value = 1012)]
+        GmAvatarAddMaterial = 1012,
+        [global::ProtoBuf.ProtoEnum(Name = @"Cutscenes", Value = 9)]
+        Cutscenes = 9,
+        [global::ProtoBuf.ProtoEnum(Name = @"FinishCutscenes", Value = 10)]
+        FinishCutscenes = 10,
+        [global::ProtoBuf.ProtoEnum(Name = @"Evaluation", Value = 12)]
+        Evaluation = 12,
+        [global::ProtoBuf.ProtoEnum(Name = @"EntitAnimEvent", Value = 13)]
+        EntitAnimEvent = 13,
+        [global::ProtoBuf.ProtoEnum(Name = @"m_kicked_out", Value = 17)]
+        m_kicked_out = 17,
+        [global::ProtoBuf.ProtoEnum(Name = @"m_userinput_charging", Value = 21)]
+        m_userinput_charging = 21,
+        [global::ProtoBuf.ProtoEnum(Name = @"m_user_gestureinput", Value = 22)]
+        m_user_gestureinput = 22,
+        [global::ProtoBuf.ProtoEnum(Name = @"m_set_match_mode", Value = 23)]
+        m_set_match_mode = 23,
+        [global::ProtoBuf.ProtoEnum(Name = @"m_userinput_charging_sync", Value = 24)]
+        m_userinput_charging_sync = 24,
+        [global::ProtoBuf.ProtoEnum(Name = @"m_userinput_charging_finished", Value = 25)]
+        m_userinput_charging_finished = 25,
+        [global::ProtoBuf.ProtoEnum(Name = @"m_unlock_function", Value = 34)]
+        m_unlock_function = 34,
+        [global::ProtoBuf.ProtoEnum(Name = @"m_ball_text_tips", Value = 35)]
+        m_ball_text_tips = 35,
+        [global::ProtoBuf.ProtoEnum(Name = @"m_ai_manage_force", Value = 36)]
+        m_ai_manage_force = 36,
+        [global::ProtoBuf.ProtoEnum(Name = @"SystemBroadcast", Value = 301)]
+        SystemBroadcast = 301,
+        [global::ProtoBuf.ProtoEnum(Name = @"RetVoiceInfo", Value = 501)]
+        RetVoiceInfo = 501,
+        [global::ProtoBuf.ProtoEnum(Name = @"RetUseSpeak", Value = 503)]
+        RetUseSpeak = 503,
+        [global::ProtoBuf.ProtoEnum(Name = @"m_team_join", Value = 701)]
+        m_team_join = 701,
+        [global::ProtoBuf.ProtoEnum(Name = @"m_team_start_game", Value = 702)]
+        m_team_start_game = 702,
+        [global::ProtoBuf.ProtoEnum(Name = @"m_team_infoupdate", Value = 703)]
+        m_team_infoupdate = 703,
+        [global::ProtoBuf.ProtoEnum(Name = @"m_team_invite", Value = 704)]
+        m_team_invite = 704,
+        [global::ProtoBuf.ProtoEnum(Name = @"m_team_invite_push", Value = 705)]
+        m_team_invite_push = 705,
+        [global::ProtoBuf.ProtoEnum(Name = @"m_team_invitation_response", Value = 706)]
+        m_team_invitation_response = 706,
+        [global::ProtoBuf.ProtoEnum(Name = @"m_team_kick", Value = 707)]
+        m_team_kick = 707,
+        [global::ProtoBuf.ProtoEnum(Name = @"m_team_kick_push", Value = 708)]
+        m_team_kick_push = 708,
+        [global::ProtoBuf.ProtoEnum(Name = @"m_team_dismiss", Value = 709)]
+        m_team_dismiss = 709,
+        [global::ProtoBuf.ProtoEnum(Name = @"m_team_quit", Value = 710)]
+        m_team_quit = 710,
+        [global::ProtoBuf.ProtoEnum(Name = @"m_team_get_invitation_list", Value = 711)]
+        m_team_get_invitation_list = 711,
+        [global::ProtoBuf.ProtoEnum(Name = @"m_team_reject", Value = 715)]
+        m_team_reject = 715,
+        [global::ProtoBuf.ProtoEnum(Name = @"m_team_match_end", Value = 716)]
+        m_team_match_end = 716,
     }
 }

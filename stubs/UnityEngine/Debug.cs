@@ -15,6 +15,7 @@ namespace UnityEngine
         {
             string text = message == null ? "Null" : message.ToString();
             Console.Error.WriteLine(type == LogType.Log ? text : type + ": " + text);
+            Application.RaiseLog(text, message is Exception ? ((Exception)message).StackTrace ?? "" : "", type);
         }
     }
 

@@ -1,0 +1,80 @@
+// The engine's part of the start, as Unity does it: builds the start scene (the GameCenter object and
+// "UI Root/Camera/Anchor/LoadingUI"), then runs the player loop. Typed commands come from standard
+// input between frames: the console device's (click, type, key, toggle, show), `wait <seconds>`, `quit`.
+using System;
+using System.Collections.Concurrent;
+using System.Globalization;
+using System.Threading;
+using UnityEngine;
+
+public static class Program
+{
+    /// <summary>The start scene; GameCenter.Awake does the rest.</summary>
+    public static GameObject BuildStartScene()
+    {
+        GameObject root = new GameObject("UI Root");
+        GameObject camera = new GameObject("Camera");
+        camera.transform.SetParent(root.transform, false);
+        camera.AddComponent<Camera>();
+        camera.AddComponent<UICamera>();
+        GameObject anchor = new GameObject("Anchor");
+        anchor.transform.SetParent(camera.transform, false);
+        new GameObject("LoadingUI").transform.SetParent(anchor.transform, false);
+        GameObject center = new GameObject("GameCenter");
+        center.AddComponent<GameCenter>();
+        return center;
+    }
+
+    public static void Main()
+    {
+        BlockingCollection<string> lines = new BlockingCollection<string>();
+        Thread reader = new Thread(() =>
+        {
+            string line;
+            while ((line = Console.ReadLine()) != null)
+            {
+                lines.Add(line);
+            }
+            lines.CompleteAdding();
+        });
+        reader.IsBackground = true;
+        reader.Start();
+
+        BuildStartScene();
+        while (!EngineHost.QuitRequested)
+        {
+            string line;
+            while (lines.TryTake(out line))
+            {
+                Run(line.Trim());
+            }
+            if (lines.IsCompleted)
+            {
+                break;
+            }
+            EngineHost.RunFrames(1);
+        }
+    }
+
+    private static void Run(string line)
+    {
+        if (line.Length == 0)
+        {
+            return;
+        }
+        if (line == "quit")
+        {
+            Application.Quit();
+        }
+        else if (line.StartsWith("wait"))
+        {
+            float seconds;
+            float.TryParse(line.Substring(4).Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out seconds);
+            EngineHost.RunUntil(() => false, seconds);
+        }
+        else
+        {
+            Console.WriteLine(UICamera.Execute(line));
+        }
+    }
+}

@@ -1,0 +1,156 @@
+// Stand-in for the game's servers: in-memory players and the login sequence (Login_1, gateway and
+// chat addresses and logins, heartbeats, the lobby's start-up requests). Replies are built from the
+// request and from what earlier requests stored.
+using System;
+using System.Collections.Generic;
+using message;
+using UnityNetwork;
+
+namespace GameServer
+{
+    public class Session
+    {
+        public string Account, Password, Key, NewAccount, NickName;
+        public ulong RoleId;
+        public Connection Gateway, Chat, Match;
+    }
+
+    public partial class Server
+    {
+        /// <summary>ErrMsgConfig rows the client shows for these codes.</summary>
+        public const uint ErrNotLoggedIn = 7, ErrNoPlayer = 8, ErrNotHandled = 99;
+
+        private readonly Dictionary<string, Session> m_sessions = new Dictionary<string, Session>();
+        private readonly Dictionary<string, Session> m_accounts = new Dictionary<string, Session>();
+        private ulong m_nextRoleId = 10001;
+
+        private static int Now { get { return (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds(); } }
+
+        private void RegisterHandlers()
+        {
+            m_httpHandlers[(int)MsgType.Login] = Login;
+            m_httpHandlers[(int)MsgType.RetGWAddr] = (s, a) => new RetGWAddr { Address = "127.0.0.1:" + GatewayPort, Key = s.Key };
+            m_httpHandlers[(int)MsgType.RetChatAddr] = (s, a) => new RetChatAddr { Address = "127.0.0.1:" + ChatPort };
+            m_httpHandlers[(int)MsgType.UserDetailInfo] = DetailInfo;
+            m_httpHandlers[(int)MsgType.HonorList] = (s, a) => new m_honor_list_toc();
+            m_httpHandlers[(int)MsgType.CheckSeason] = (s, a) => new m_check_season_toc();
+            m_httpHandlers[(int)MsgType.RetRelationStat] = (s, a) => new RetRelationStat();
+            m_httpHandlers[(int)MsgType.RetLastLoginGSInfo] = (s, a) => new RetLastLoginGSInfo();
+            m_httpHandlers[(int)MsgType.LogError] = (s, a) => null;
+        }
+
+        /// <summary>Login_1: an unknown or empty account gets a new player; the key is also the cookie.</summary>
+        private object Login(Session none, Dictionary<string, string> args)
+        {
+            string account;
+            args.TryGetValue("a", out account);
+            Session s;
+            if (string.IsNullOrEmpty(account) || !m_accounts.TryGetValue(account, out s))
+            {
+                ulong id = m_nextRoleId++;
+                s = new Session { RoleId = id, Account = string.IsNullOrEmpty(account) ? "guest" + id : account, Password = "pw" + id };
+                s.NewAccount = "球员" + id;
+                m_accounts[s.Account] = s;
+            }
+            s.Key = Guid.NewGuid().ToString("N");
+            m_sessions[s.Key] = s;
+            RetLoginMsg msg = new RetLoginMsg
+            {
+                Account = s.Account, Id = s.RoleId, IsNewbie = false, Password = s.Password, Key = s.Key,
+                guideId = -1, NewAccount = s.NewAccount, server_time = Now
+            };
+            for (int pos = 1; pos <= 3; pos++)
+            {
+                msg.Players.Add(new RetLoginMsg.m_role_data_item { pos = pos, level = 1 });
+            }
+            return msg;
+        }
+
+        private Session ByRole(Dictionary<string, string> args)
+        {
+            string u;
+            ulong id;
+            if (!args.TryGetValue("u", out u) || !ulong.TryParse(u, out id))
+            {
+                return null;
+            }
+            foreach (Session s in m_accounts.Values)
+            {
+                if (s.RoleId == id)
+                {
+                    return s;
+                }
+            }
+            return null;
+        }
+
+        private object DetailInfo(Session self, Dictionary<string, string> args)
+        {
+            Session s = ByRole(args);
+            if (s == null)
+            {
+                return new RetErrorMsg { RetCode = ErrNoPlayer };
+            }
+            return new RetDetailInfo { Account = s.Account, NewAccount = s.NewAccount, RoleId = s.RoleId, Level = 1 };
+        }
+
+        /// <summary>Each new link registers the messages its server answers.</summary>
+        internal void Register(Connection c)
+        {
+            MessageData d = c.Parse.curMessageData;
+            switch (c.Link)
+            {
+                case Link.Gateway:
+                    d.RegHandle<ReqGWLoginTos>((int)MsgType.ReqGWLogin, m =>
+                    {
+                        Session s;
+                        m_sessions.TryGetValue(m.Key ?? "", out s);
+                        if (s != null)
+                        {
+                            s.NickName = m.Name;
+                            s.Gateway = c;
+                            c.Session = s;
+                        }
+                        c.Send((int)MsgType.ReqGWLogin, new RetGWLoginToc { RetCode = s == null ? (int)ErrNotLoggedIn : 0 });
+                    });
+                    d.RegHandle<GWHeartBeat>((int)MsgType.GWHeartBeat, m => c.Send((int)MsgType.GWHeartBeat, new GWHeartBeat { server_time = Now }));
+                    break;
+                case Link.Chat:
+                    d.RegHandle<m_chat_login_tos>((int)MsgType.ChatLogin, m =>
+                    {
+                        Session s;
+                        m_sessions.TryGetValue(m.Key ?? "", out s);
+                        if (s != null)
+                        {
+                            s.Chat = c;
+                            c.Session = s;
+                        }
+                        c.Send((int)MsgType.ChatLogin, new m_chat_login_toc { reason = s == null ? (int)ErrNotLoggedIn : 0 });
+                    });
+                    d.RegHandle<ChatHeartBeat>((int)MsgType.ChatHeartBeat, m => c.Send((int)MsgType.ChatHeartBeat, new ChatHeartBeat()));
+                    break;
+            }
+            RegisterMore(c, d);
+        }
+
+        internal void Closed(Connection c)
+        {
+            Session s = c.Session;
+            if (s == null)
+            {
+                return;
+            }
+            if (s.Gateway == c) s.Gateway = null;
+            if (s.Chat == c) s.Chat = null;
+            if (s.Match == c) s.Match = null;
+        }
+
+        /// <summary>/login (Login_2): the match server's address, as JSON.</summary>
+        private string Login2(Dictionary<string, string> form)
+        {
+            return "{\"Key\":\"" + Guid.NewGuid().ToString("N") + "\",\"Address\":\"127.0.0.1:" + MatchPort + "\",\"SceneID\":1,\"Mode\":1}";
+        }
+
+        partial void RegisterMore(Connection c, MessageData d);
+    }
+}
