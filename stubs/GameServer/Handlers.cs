@@ -8,7 +8,7 @@ using UnityNetwork;
 
 namespace GameServer
 {
-    public class Session
+    public partial class Session
     {
         public string Account, Password, Key, NewAccount, NickName;
         public ulong RoleId;
@@ -24,6 +24,8 @@ namespace GameServer
         private readonly Dictionary<string, Session> m_accounts = new Dictionary<string, Session>();
         private ulong m_nextRoleId = 10001;
 
+        public IEnumerable<Session> Players { get { return m_accounts.Values; } }
+
         private static int Now { get { return (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds(); } }
 
         private void RegisterHandlers()
@@ -33,10 +35,12 @@ namespace GameServer
             m_httpHandlers[(int)MsgType.RetChatAddr] = (s, a) => new RetChatAddr { Address = "127.0.0.1:" + ChatPort };
             m_httpHandlers[(int)MsgType.UserDetailInfo] = DetailInfo;
             m_httpHandlers[(int)MsgType.HonorList] = (s, a) => new m_honor_list_toc();
-            m_httpHandlers[(int)MsgType.CheckSeason] = (s, a) => new m_check_season_toc();
-            m_httpHandlers[(int)MsgType.RetRelationStat] = (s, a) => new RetRelationStat();
+            m_httpHandlers[(int)MsgType.CheckSeason] = (s, a) => new m_check_season_toc
+            {
+                season_end_info = new p_season_end_info { old_season = 1, old_level = 1, new_season = 1, new_level = 1 }
+            };
             m_httpHandlers[(int)MsgType.RetLastLoginGSInfo] = (s, a) => new RetLastLoginGSInfo();
-            m_httpHandlers[(int)MsgType.LogError] = (s, a) => null;
+            RegisterLobby();
         }
 
         /// <summary>Login_1: an unknown or empty account gets a new player; the key is also the cookie.</summary>
@@ -53,6 +57,7 @@ namespace GameServer
                 m_accounts[s.Account] = s;
             }
             s.Key = Guid.NewGuid().ToString("N");
+            s.LoginTime = Now;
             m_sessions[s.Key] = s;
             RetLoginMsg msg = new RetLoginMsg
             {
@@ -61,7 +66,7 @@ namespace GameServer
             };
             for (int pos = 1; pos <= 3; pos++)
             {
-                msg.Players.Add(new RetLoginMsg.m_role_data_item { pos = pos, level = 1 });
+                msg.Players.Add(new RetLoginMsg.m_role_data_item { pos = pos, level = s.JobLevel[pos - 1] });
             }
             return msg;
         }
@@ -91,7 +96,7 @@ namespace GameServer
             {
                 return new RetErrorMsg { RetCode = ErrNoPlayer };
             }
-            return new RetDetailInfo { Account = s.Account, NewAccount = s.NewAccount, RoleId = s.RoleId, Level = 1 };
+            return Detail(self, s);
         }
 
         /// <summary>Each new link registers the messages its server answers.</summary>
@@ -107,6 +112,10 @@ namespace GameServer
                         m_sessions.TryGetValue(m.Key ?? "", out s);
                         if (s != null)
                         {
+                            if (s.Gateway != null && s.Gateway != c)
+                            {
+                                s.Gateway.Send((int)MsgType.m_kicked_out, new m_kicked_out_toc { reason = EKickType.KickSameAccount });
+                            }
                             s.NickName = m.Name;
                             s.Gateway = c;
                             c.Session = s;
@@ -145,10 +154,16 @@ namespace GameServer
             if (s.Match == c) s.Match = null;
         }
 
-        /// <summary>/login (Login_2): the match server's address, as JSON.</summary>
+        /// <summary>/login (Login_2): the match server's address, as JSON; the match key is the player's login key.
+        /// An unknown key gets no "Key" member: its first member is the error code.</summary>
         private string Login2(Dictionary<string, string> form)
         {
-            return "{\"Key\":\"" + Guid.NewGuid().ToString("N") + "\",\"Address\":\"127.0.0.1:" + MatchPort + "\",\"SceneID\":1,\"Mode\":1}";
+            string key;
+            if (!form.TryGetValue("key", out key) || !m_sessions.ContainsKey(key))
+            {
+                return "{\"Code\":\"" + ErrNotLoggedIn + "\"}";
+            }
+            return "{\"Key\":\"" + key + "\",\"Address\":\"127.0.0.1:" + MatchPort + "\",\"SceneID\":" + SceneId + ",\"Mode\":1}";
         }
 
         partial void RegisterMore(Connection c, MessageData d);

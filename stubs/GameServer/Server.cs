@@ -124,7 +124,7 @@ namespace GameServer
                 m_sessions.TryGetValue(cookie.Value, out session);
             }
             HttpHandler handler;
-            if (msgNo != (int)MsgType.Login && session == null)
+            if (msgNo != (int)MsgType.Login && msgNo != (int)MsgType.RefreshSession && session == null)
             {
                 return Frame((int)MsgType.ErrorMsg, new RetErrorMsg { RetCode = ErrNotLoggedIn });
             }
@@ -133,15 +133,17 @@ namespace GameServer
                 Console.Error.WriteLine("not handled: /msg c=" + msgNo);
                 return Frame((int)MsgType.ErrorMsg, new RetErrorMsg { RetCode = ErrNotHandled });
             }
-            object result = handler(session, args);
+            // A request whose reply type is RetErrorMsg gets code 0 on its own number when it succeeds.
+            object result = handler(session, args) ?? new RetErrorMsg { RetCode = 0 };
             RetErrorMsg err = result as RetErrorMsg;
-            if (err != null)
+            if (err != null && err.RetCode != 0)
             {
                 return Frame((int)MsgType.ErrorMsg, err);
             }
-            if (msgNo == (int)MsgType.Login)
+            if (msgNo == (int)MsgType.Login || msgNo == (int)MsgType.RefreshSession)
             {
-                ctx.Response.AddHeader("Set-Cookie", "session=" + ((RetLoginMsg)result).Key + "; Path=/");
+                string key = msgNo == (int)MsgType.Login ? ((RetLoginMsg)result).Key : session.Key;
+                ctx.Response.AddHeader("Set-Cookie", "session=" + key + "; Path=/");
             }
             return Frame(msgNo, result);
         }
