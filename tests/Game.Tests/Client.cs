@@ -1,11 +1,19 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Threading.Tasks;
 
-/// <summary>Runs the client as a user does: the host program, typed commands on its input, what it shows on its output.</summary>
-public static class Client
+/// <summary>
+/// Runs the client as a user does: the host program, typed commands on its input, what it shows
+/// on its output. Each client has its own PlayerPrefs folder, so it logs in as a new player.
+/// </summary>
+public sealed class Client
 {
-    public static string Run(params string[] commands)
+    private readonly Process m_process;
+    private readonly Task<string> m_output;
+
+    /// <summary>Starts a client that runs the commands, then quits; several can run at once.</summary>
+    public Client(params string[] commands)
     {
         string dir = AppContext.BaseDirectory;
         ProcessStartInfo start = new ProcessStartInfo("dotnet", "\"" + Path.Combine(dir, "Host.dll") + "\"")
@@ -16,15 +24,25 @@ public static class Client
             WorkingDirectory = dir
         };
         start.Environment["UNITY_PERSISTENT_PATH"] = Path.Combine(Path.GetTempPath(), "client-" + Guid.NewGuid().ToString("N"));
-        using (Process p = Process.Start(start))
-        {
-            p.ErrorDataReceived += (s, e) => { };
-            p.BeginErrorReadLine();
-            p.StandardInput.Write(string.Join("\n", commands) + "\n");
-            p.StandardInput.Close();
-            string output = p.StandardOutput.ReadToEnd();
-            p.WaitForExit();
-            return output;
-        }
+        m_process = Process.Start(start);
+        m_process.ErrorDataReceived += (s, e) => { };
+        m_process.BeginErrorReadLine();
+        m_output = m_process.StandardOutput.ReadToEndAsync();
+        m_process.StandardInput.Write(string.Join("\n", commands) + "\n");
+        m_process.StandardInput.Close();
+    }
+
+    /// <summary>Everything the client printed, once it has quit.</summary>
+    public string Output()
+    {
+        string output = m_output.Result;
+        m_process.WaitForExit();
+        m_process.Dispose();
+        return output;
+    }
+
+    public static string Run(params string[] commands)
+    {
+        return new Client(commands).Output();
     }
 }
