@@ -1,11 +1,13 @@
 // The engine's part of the start, as Unity does it: builds the start scene (the GameCenter object and
-// "UI Root/Camera/Anchor/LoadingUI"), then runs the player loop. Typed commands come from standard
+// "UI Root/Camera/Anchor/LoadingUI", kept across scene loads) and, as a match scene loads, that scene's
+// plain objects; then runs the player loop. Typed commands come from standard
 // input between frames: the console device's (click, type, key, toggle, show), `wait <seconds>`, `quit`.
 using System;
 using System.Collections.Concurrent;
 using System.Globalization;
 using System.Threading;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 public static class Program
 {
@@ -21,8 +23,35 @@ public static class Program
         anchor.transform.SetParent(camera.transform, false);
         new GameObject("LoadingUI").transform.SetParent(anchor.transform, false);
         GameObject center = new GameObject("GameCenter");
+        // The start scene's UI and GameCenter outlive the match scene's load.
+        UnityEngine.Object.DontDestroyOnLoad(root);
+        UnityEngine.Object.DontDestroyOnLoad(center);
+        SceneManager.sceneLoaded += BuildMatchScene;
         center.AddComponent<GameCenter>();
         return center;
+    }
+
+    /// <summary>The plain objects a match scene holds that the code looks up (no art).</summary>
+    private static void BuildMatchScene(Scene scene, LoadSceneMode mode)
+    {
+        Transform cameras = new GameObject("Cameras").transform;
+        GameObject match = Child(cameras, "MatchCamera");
+        match.AddComponent<Camera>();
+        match.tag = "MainCamera";
+        Child(cameras, "OutMatchCamera").AddComponent<Camera>();
+        Child(Child(cameras, "ReplayCamera").transform, "Camera").AddComponent<Camera>();
+        new GameObject("GroundVolume");
+        foreach (string name in new[] { "men01", "men02" })
+        {
+            new GameObject(name).AddComponent<MeshRenderer>();
+        }
+    }
+
+    private static GameObject Child(Transform parent, string name)
+    {
+        GameObject go = new GameObject(name);
+        go.transform.SetParent(parent, false);
+        return go;
     }
 
     public static void Main()

@@ -4,14 +4,24 @@ using UnityEngine;
 /// <summary>
 /// Plays the game's sounds through AudioSources on its object: one looping background source and
 /// a pool of sources for one-shot effects. Clips are "audio/&lt;name&gt;" resources; a missing clip
-/// plays nothing. closeBack mutes the background, closeMusic the effects.
+/// plays nothing. closeBack mutes the background, closeMusic the effects; both are kept in the
+/// player's settings (PlayerSetting.AudioBg / AudioSound).
 /// </summary>
 public class AudioManager : MonoBehaviour
 {
     private static AudioManager m_instance;
 
-    public bool closeBack = false;
-    public bool closeMusic = false;
+    public bool closeBack
+    {
+        get { return !Singleton<PlayerSetting>.Instance.AudioBg; }
+        set { Singleton<PlayerSetting>.Instance.AudioBg = !value; }
+    }
+
+    public bool closeMusic
+    {
+        get { return !Singleton<PlayerSetting>.Instance.AudioSound; }
+        set { Singleton<PlayerSetting>.Instance.AudioSound = !value; }
+    }
 
     private AudioSource m_back;
     private float m_backVol = 1f;

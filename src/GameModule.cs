@@ -2090,6 +2090,8 @@ public class GameModule : Singleton<GameModule>
         Singleton<GameData>.Instance.CheckSeasonToc = msg;
         if (msg != null)
         {
+            // The lobby's season box (UILogin.UpdateSeasonCount) reads SeasonEndInfo.
+            Singleton<GameData>.Instance.SeasonEndInfo = msg.season_end_info;
             Debuger.Log("---->>H_OnCheckSeason  new_level  " + msg.season_end_info.new_level + "  old_level " + msg.season_end_info.old_level
         + "  new_season  " + msg.season_end_info.new_season + " new_scores  " + msg.season_end_info.new_scores + " old_season " + msg.season_end_info.old_season, LogColor.purple);
         };

@@ -101,7 +101,14 @@ public class UIMatchEnd : BaseUI
     private void OnEndOKClick(BaseUIButton btn)
     {
         AudioManager.Instance.PlaySoundOnce("ui_endok", 1f);
-        UICupUpgrade.ShowUpgrade(() => UIRoleAttrUpgrade.ShowUpgrade(OnUpgradeShown));
+        // Only a level-up (SetUserJobUpLevel) leaves data for the attribute screen.
+        UICupUpgrade.ShowUpgrade(() =>
+        {
+            if (Singleton<GameData>.Instance.RoleUpgredeAttr != null)
+                UIRoleAttrUpgrade.ShowUpgrade(OnUpgradeShown);
+            else
+                OnUpgradeShown();
+        });
     }
 
     private void OnUpgradeShown()

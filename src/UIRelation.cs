@@ -963,7 +963,7 @@ public class UIRelation : BaseUI
         if (Max_Follow >= 1)
         {
             ui.GameObj_PageCount.SetActive(true);
-            int show_page = index_page + 1;
+            int show_page = curPageIndex + 1;
             ui.Label_PageNum.text = show_page + "/" + Max_Follow;
         }
         else ui.GameObj_PageCount.SetActive(false);

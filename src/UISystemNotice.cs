@@ -41,7 +41,7 @@ public class UISystemNotice : BaseUI
     public override void OnDestroy()
     {
         base.OnDestroy();
-        EvveMex.TSingleton<NetManager>.Instance.RegHandler<m_system_broadcast_toc>(301, onBroadcast);
+        EvveMex.TSingleton<NetManager>.Instance.UnRegHandler<m_system_broadcast_toc>(301, onBroadcast);
     }
 
     private void showNotice()

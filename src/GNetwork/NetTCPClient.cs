@@ -112,23 +112,36 @@ namespace GNetwork
         }
 
         /// <summary>
-        /// One handler per number: a later registration replaces the earlier one.
+        /// Several handlers per number (GameModule and a screen both take 703, 711, 301), each once;
+        /// a handler of another message type replaces them.
         /// </summary>
         public void RegHandler<T>(int msgNo, MessageCallbackMappings.MessageHandler<T> handle)
         {
-            NetPool.Parse.curMessageData.RegHandle<T>(msgNo, handle.Invoke);
+            Delegate all = Delegate.Combine(Delegate.Remove(Handlers<T>(msgNo), handle), handle);
+            NetPool.Parse.curMessageData.RegHandle<T>(msgNo, ((MessageCallbackMappings.MessageHandler<T>)all).Invoke);
         }
 
         /// <summary>
-        /// Removes the number's handler only if it is this one.
+        /// Removes this one handler of the number.
         /// </summary>
         public void UnRegHandler<T>(int msgNo, MessageCallbackMappings.MessageHandler<T> handle)
         {
-            MessageType registered = NetPool.Parse.curMessageData.GetMsg(msgNo);
-            if (registered != null && handle.Equals(registered.callback.Target))
+            MessageCallbackMappings.MessageHandler<T> all = Handlers<T>(msgNo);
+            if (all != null)
             {
                 UnRegHandler(msgNo);
+                all = (MessageCallbackMappings.MessageHandler<T>)Delegate.Remove(all, handle);
+                if (all != null)
+                {
+                    NetPool.Parse.curMessageData.RegHandle<T>(msgNo, all.Invoke);
+                }
             }
+        }
+
+        private MessageCallbackMappings.MessageHandler<T> Handlers<T>(int msgNo)
+        {
+            MessageType registered = NetPool.Parse.curMessageData.GetMsg(msgNo);
+            return registered == null ? null : registered.callback.Target as MessageCallbackMappings.MessageHandler<T>;
         }
 
         public void UnRegHandler(int msgNo)

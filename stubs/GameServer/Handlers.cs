@@ -26,7 +26,7 @@ namespace GameServer
 
         public IEnumerable<Session> Players { get { return m_accounts.Values; } }
 
-        private static int Now { get { return (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds(); } }
+        private int Now { get { return (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds() + ClockOffset; } }
 
         private void RegisterHandlers()
         {
@@ -34,11 +34,8 @@ namespace GameServer
             m_httpHandlers[(int)MsgType.RetGWAddr] = (s, a) => new RetGWAddr { Address = "127.0.0.1:" + GatewayPort, Key = s.Key };
             m_httpHandlers[(int)MsgType.RetChatAddr] = (s, a) => new RetChatAddr { Address = "127.0.0.1:" + ChatPort };
             m_httpHandlers[(int)MsgType.UserDetailInfo] = DetailInfo;
-            m_httpHandlers[(int)MsgType.HonorList] = (s, a) => new m_honor_list_toc();
-            m_httpHandlers[(int)MsgType.CheckSeason] = (s, a) => new m_check_season_toc
-            {
-                season_end_info = new p_season_end_info { old_season = 1, old_level = 1, new_season = 1, new_level = 1 }
-            };
+            m_httpHandlers[(int)MsgType.HonorList] = (s, a) => HonorList(ByRole(a) ?? s);
+            m_httpHandlers[(int)MsgType.CheckSeason] = CheckSeason;
             m_httpHandlers[(int)MsgType.RetLastLoginGSInfo] = (s, a) => new RetLastLoginGSInfo();
             RegisterLobby();
         }
@@ -54,6 +51,7 @@ namespace GameServer
                 ulong id = m_nextRoleId++;
                 s = new Session { RoleId = id, Account = string.IsNullOrEmpty(account) ? "guest" + id : account, Password = "pw" + id };
                 s.NewAccount = "球员" + id;
+                s.Season = SeasonAt(Now);
                 m_accounts[s.Account] = s;
             }
             s.Key = Guid.NewGuid().ToString("N");
@@ -62,7 +60,7 @@ namespace GameServer
             RetLoginMsg msg = new RetLoginMsg
             {
                 Account = s.Account, Id = s.RoleId, IsNewbie = false, Password = s.Password, Key = s.Key,
-                guideId = -1, NewAccount = s.NewAccount, server_time = Now
+                guideId = -1, NewAccount = s.NewAccount, server_time = Now, season_end_info = EndSeason(s, Now)
             };
             for (int pos = 1; pos <= 3; pos++)
             {

@@ -21,34 +21,46 @@ namespace GameServer
         private const int StartBody = 1, StartSuit = 1, MaterialMax = 99;
 
         private static readonly p_avatar_shop Shop = NewShop();
-        /// <summary>The position (1 FW, 2 MF, 3 DF) each body on sale is for.</summary>
-        private static readonly Dictionary<int, int> BodyJob = new Dictionary<int, int> { { 1, 1 }, { 2, 2 } };
+        /// <summary>The position (1 FW, 2 MF, 3 DF) each body on sale is for; bodies 1-3 are a new player's.</summary>
+        private static readonly Dictionary<int, int> BodyJob = new Dictionary<int, int> { { 1, 1 }, { 2, 2 }, { 3, 3 }, { 4, 1 } };
         /// <summary>Backpack id to the material it is made of and how many.</summary>
         private static readonly Dictionary<int, int[]> BackpackRecipe = new Dictionary<int, int[]> { { 1, new[] { 1, 1 } } };
+        /// <summary>Suit id to the materials (id, count, ...) of each stage: making it, then each level up (AvatarConfig part groups).</summary>
+        private static readonly Dictionary<int, int[][]> SuitStages = new Dictionary<int, int[][]> { { 2, new[] { new[] { 1, 2, 2, 1 }, new[] { 1, 2, 3, 1 } } } };
+        /// <summary>Material id to the materials (id, count, ...) it is combined from (MaterialConfig).</summary>
+        private static readonly Dictionary<int, int[]> MaterialRecipe = new Dictionary<int, int[]> { { 3, new[] { 1, 2, 2, 1 } } };
 
         private static p_avatar_shop NewShop()
         {
             p_avatar_shop shop = new p_avatar_shop();
             shop.body_list.Add(new p_avatar_body_on_sell { id = 1, money_type = MoneyType.Euro, price = 100 });
             shop.body_list.Add(new p_avatar_body_on_sell { id = 2, money_type = MoneyType.Euro, price = 200 });
+            shop.body_list.Add(new p_avatar_body_on_sell { id = 3, money_type = MoneyType.Euro, price = 300 });
+            shop.body_list.Add(new p_avatar_body_on_sell { id = 4, money_type = MoneyType.Euro, price = 400 });
             shop.suit_list.Add(new p_avatar_suit_on_sell { id = StartSuit });
+            shop.suit_list.Add(new p_avatar_suit_on_sell { id = 2 });
             shop.hand_list.Add(new p_avatar_hand_on_sell { id = 1, money_type = MoneyType.Euro, price = 50 });
             shop.backpack_list.Add(new p_avatar_backpack_on_sell { id = 1, money_type = MoneyType.Euro });
             return shop;
         }
 
-        /// <summary>A new player's bag: the starting body and suit, worn by all three positions, and a few materials.</summary>
+        /// <summary>A new player's bag: a body for each position (1-3) and the starting suit, worn, and a few materials.</summary>
         internal static p_avatar_user_info NewBag()
         {
             p_avatar_user_info bag = new p_avatar_user_info
             {
                 avatar_f = new m_role_avatar { body = StartBody, suit = StartSuit },
-                avatar_m = new m_role_avatar { body = StartBody, suit = StartSuit },
-                avatar_d = new m_role_avatar { body = StartBody, suit = StartSuit }
+                avatar_m = new m_role_avatar { body = 2, suit = StartSuit },
+                avatar_d = new m_role_avatar { body = 3, suit = StartSuit }
             };
-            bag.body_list.Add(new p_avatar_body_in_bag { id = StartBody });
+            for (int id = 1; id <= 3; id++)
+            {
+                bag.body_list.Add(new p_avatar_body_in_bag { id = id });
+            }
             bag.suit_list.Add(new p_avatar_suit_in_bag { id = StartSuit });
-            bag.material_list.Add(new p_avatar_material_in_bag { id = 1, remaining = 5, max_count = MaterialMax });
+            bag.material_list.Add(new p_avatar_material_in_bag { id = 1, remaining = 9, max_count = MaterialMax });
+            bag.material_list.Add(new p_avatar_material_in_bag { id = 2, remaining = 3, max_count = MaterialMax });
+            bag.material_list.Add(new p_avatar_material_in_bag { id = 3, remaining = 0, max_count = MaterialMax });
             return bag;
         }
 
@@ -59,7 +71,7 @@ namespace GameServer
             m_httpHandlers[(int)MsgType.AvatarChangeBody] = ChangeBody;
             m_httpHandlers[(int)MsgType.AvatarSuitLevelup] = SuitLevelup;
             m_httpHandlers[(int)MsgType.AvatarChangeSuit] = ChangeSuit;
-            m_httpHandlers[(int)MsgType.AvatarCombineMaterial] = (s, a) => new m_avatar_combine_material_toc { changed_mat = { AddMaterial(s, Int(a, "matid"), 1) } };
+            m_httpHandlers[(int)MsgType.AvatarCombineMaterial] = CombineMaterial;
             m_httpHandlers[(int)MsgType.AvatarBuyHand] = BuyHand;
             m_httpHandlers[(int)MsgType.AvatarChangeHand] = ChangeHand;
             m_httpHandlers[(int)MsgType.AvatarMakeBackpack] = MakeBackpack;
@@ -109,6 +121,40 @@ namespace GameServer
             return m;
         }
 
+        /// <summary>Takes the materials (id, count, ...); false, taking none, when the bag holds too few.</summary>
+        private static bool Consume(Session s, int[] materials, List<p_avatar_material_in_bag> changed)
+        {
+            for (int i = 0; i < materials.Length; i += 2)
+            {
+                if (!s.Bag.material_list.Any(x => x.id == materials[i] && x.remaining >= materials[i + 1]))
+                {
+                    return false;
+                }
+            }
+            for (int i = 0; i < materials.Length; i += 2)
+            {
+                changed.Add(AddMaterial(s, materials[i], -materials[i + 1]));
+            }
+            return true;
+        }
+
+        private object CombineMaterial(Session s, Dictionary<string, string> args)
+        {
+            int id = Int(args, "matid");
+            int[] recipe;
+            m_avatar_combine_material_toc toc = new m_avatar_combine_material_toc();
+            if (!MaterialRecipe.TryGetValue(id, out recipe))
+            {
+                return new RetErrorMsg { RetCode = ErrNoItem };
+            }
+            if (!Consume(s, recipe, toc.changed_mat))
+            {
+                return new RetErrorMsg { RetCode = ErrMaterial };
+            }
+            toc.changed_mat.Add(AddMaterial(s, id, 1));
+            return toc;
+        }
+
         private object BuyBody(Session s, Dictionary<string, string> args)
         {
             int id = Int(args, "bodyid");
@@ -143,12 +189,18 @@ namespace GameServer
         {
             int id = Int(args, "suitid");
             p_avatar_suit_in_bag suit = s.Bag.suit_list.FirstOrDefault(x => x.id == id);
+            int[][] stages;
+            int stage = suit == null ? 0 : suit.level + 1;
+            if (!SuitStages.TryGetValue(id, out stages) || stage >= stages.Length)
+            {
+                return new RetErrorMsg { RetCode = ErrNoItem };
+            }
+            if (!Consume(s, stages[stage], new List<p_avatar_material_in_bag>()))
+            {
+                return new RetErrorMsg { RetCode = ErrMaterial };
+            }
             if (suit == null)
             {
-                if (!Shop.suit_list.Any(x => x.id == id))
-                {
-                    return new RetErrorMsg { RetCode = ErrNoItem };
-                }
                 suit = new p_avatar_suit_in_bag { id = id, level = -1 };
                 s.Bag.suit_list.Add(suit);
             }

@@ -108,7 +108,7 @@ namespace GameServer
                 Age = s.Age, Location = s.Location, PlayNum = (uint)Rows(s).Count(), IsFollow = self.Follows.ContainsKey(s.RoleId),
                 IsBlack = self.Blacks.Contains(s.RoleId), NoteName = note ?? "", FollowNum = (uint)s.Follows.Count,
                 FansNum = (uint)Fans(s).Count(), RivalNum = (uint)Rivals(s).Count(), BlackNum = (uint)s.Blacks.Count,
-                ModifyEndDay = (uint)Math.Max(renameLeft, 0), Season = 1, Level = s.CupLevel, Scores = s.CupStars,
+                ModifyEndDay = (uint)Math.Max(renameLeft, 0), Season = s.Season, Level = s.CupLevel, Scores = s.CupStars,
                 Euro = s.Euro, GoldenBall = s.GoldenBall, Diamond = s.Diamond
             };
         }

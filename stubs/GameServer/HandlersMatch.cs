@@ -36,7 +36,9 @@ namespace GameServer
 
     public partial class Server
     {
-        public const int PlayersPerSide = 3, MatchSeconds = 60, CountDownSeconds = 3, SyncMs = 100, GoalPauseMs = 3000;
+        public const int PlayersPerSide = 3, CountDownSeconds = 3, SyncMs = 100, GoalPauseMs = 3000;
+        /// <summary>Length of a match (a test may shorten it).</summary>
+        public int MatchSeconds = 60;
         private const float HalfLength = 14f, HalfWidth = 7.5f, GoalHalfWidth = 2f, Speed = 6f, ShotSpeed = 15f, Reach = 0.8f;
         private const int StarsPerLevel = 3, CupLevels = 5;
         /// <summary>Kick-off spots (x, z) of the home side's FW, MF, DF; the away side's are mirrored.</summary>

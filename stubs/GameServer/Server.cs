@@ -133,7 +133,8 @@ namespace GameServer
                 Console.Error.WriteLine("not handled: /msg c=" + msgNo);
                 return Frame((int)MsgType.ErrorMsg, new RetErrorMsg { RetCode = ErrNotHandled });
             }
-            // A request whose reply type is RetErrorMsg gets code 0 on its own number when it succeeds.
+            // A request whose reply type is RetErrorMsg gets code 0 as an ErrorMsg frame when it succeeds
+            // (HttpClient hands only ErrorMsg frames to a single-callback request).
             object result = handler(session, args) ?? new RetErrorMsg { RetCode = 0 };
             RetErrorMsg err = result as RetErrorMsg;
             if (err != null && err.RetCode != 0)
@@ -145,7 +146,7 @@ namespace GameServer
                 string key = msgNo == (int)MsgType.Login ? ((RetLoginMsg)result).Key : session.Key;
                 ctx.Response.AddHeader("Set-Cookie", "session=" + key + "; Path=/");
             }
-            return Frame(msgNo, result);
+            return Frame(err != null ? (int)MsgType.ErrorMsg : msgNo, result);
         }
 
         private static Dictionary<string, string> ParseQuery(string text, bool urlEncoded)

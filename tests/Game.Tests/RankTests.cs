@@ -1,0 +1,39 @@
+using System.Linq;
+using Xunit;
+
+[Collection("client")]
+public class RankTests
+{
+    [Fact]
+    public void DivisionRankListsPlayersByCupAndARowOpensThatPlayersCenter()
+    {
+        GameServer.Server server = new GameServer.Server();
+        server.Start(int.Parse(GlobalCfg.ServerPORT));
+        try
+        {
+            Client.Run("wait 0.5", "click Button_CloseNoticeButton", "wait 1.5");
+            GameServer.Session top = server.Players.Single();
+            top.CupLevel = 2;
+            string shown = Client.Run("wait 0.5", "click Button_CloseNoticeButton", "wait 1.5", "click Button_Rank", "wait 1", "show",
+                "click Grid_Item/Item_GameRankOneItem(Clone)/Button_OnClickItem#1", "wait 1", "show", "click UIUserCenter(Clone)/Button_Close",
+                "click Button_MyFans", "wait 1", "show");
+            string me = server.Players.Single(p => p != top).NewAccount;
+            string[] parts = shown.Split("clicked ");
+
+            string division = parts[^4];
+            int first = division.IndexOf("Label_Rank \"1\""), second = division.IndexOf("Label_Rank \"2\"");
+            Assert.True(first >= 0 && first < second);
+            Assert.Contains("Label_Name \"" + top.NewAccount + "\"", division.Substring(first, second - first));
+            Assert.Contains("Label_Name \"" + me + "\"", division.Substring(second));
+            Assert.Contains("Label_UserName \"" + top.NewAccount + "\"", parts[^3]);
+            // The fans tab lists every player with its own column title.
+            string fans = parts[^1];
+            Assert.Contains("Label_ThreeTitle3 \"今日新增\"", fans);
+            Assert.Equal(2, fans.Split("Item_GameRankTwoAndThreeItem(Clone)").Length - 1);
+        }
+        finally
+        {
+            server.Stop();
+        }
+    }
+}

@@ -1,0 +1,93 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net.Http;
+using System.Text;
+using System.Threading;
+using Xunit;
+
+[Collection("client")]
+public class RelationTests
+{
+    /// <summary>The lines of the list row that shows name, in the last screen printed after marker.</summary>
+    private static string Row(string text, string marker, string name)
+    {
+        string screen = text.Substring(text.LastIndexOf(marker));
+        int at = screen.IndexOf("Label_Name \"" + name + "\"");
+        Assert.True(at >= 0, name + " not listed");
+        int start = screen.LastIndexOf("Item_RelationItem(Clone)", at);
+        int end = screen.IndexOf("Item_RelationItem(Clone)", at);
+        return screen.Substring(start, (end < 0 ? screen.Length : end) - start);
+    }
+
+    [Fact]
+    public void FollowingAPlayerByNameListsThemAndTheyAreToldOfTheNewFan()
+    {
+        GameServer.Server server = new GameServer.Server();
+        server.Start(int.Parse(GlobalCfg.ServerPORT));
+        try
+        {
+            // Back in the lobby after the follow, the followed player sees the new-fan tip and opens the fans list from it.
+            Client followed = new Client("wait 0.5", "click Button_CloseNoticeButton", "wait 11", "click Button_Rank", "wait 0.5",
+                "click UIGameRank(Clone)/Button_Close", "wait 1", "show", "click Label_NewSingleFans", "wait 1.5", "show");
+            Assert.True(SpinWait.SpinUntil(() => server.Players.Any(p => p.Gateway != null), 15000));
+            GameServer.Session a = server.Players.Single();
+            Client fan = new Client("wait 0.5", "click Button_CloseNoticeButton", "wait 1.5", "click Button_Relation", "wait 0.5",
+                "click Button_ToAttention", "wait 0.3", "type UIUserBox(Clone)/Input_UserName " + a.NewAccount, "click Button_SureButton",
+                "wait 1", "show");
+            string added = fan.Output(), told = followed.Output();
+            GameServer.Session b = server.Players.Single(p => p != a);
+
+            Assert.Contains(a.RoleId, b.Follows.Keys);
+            Assert.Contains("Label_Tip \"添加成功!\"", added);
+            Assert.Contains("Label_MyAttentionNum \"1\"", added);
+            Assert.Contains("Label_State \"在线\"", Row(added, "Button_SureButton", a.NewAccount));
+            Assert.Contains("Label_NewSingleFans \"新增 1 个粉丝 [aac8ff][查看][-]\"", told);
+            Assert.Contains("Toggle_MyFans [on]", told.Substring(told.LastIndexOf("Label_NewSingleFans")));
+            Assert.Contains("GameObj_New", Row(told, "Label_NewSingleFans", b.NewAccount));
+        }
+        finally
+        {
+            server.Stop();
+        }
+    }
+
+    [Fact]
+    public void UnfollowingTheLastPagesOnlyPlayerGoesBackAPageAndNumbersItSo()
+    {
+        GameServer.Server server = new GameServer.Server();
+        server.Start(int.Parse(GlobalCfg.ServerPORT));
+        try
+        {
+            Client me = new Client("wait 0.5", "click Button_CloseNoticeButton", "wait 2.5", "click Button_Relation", "wait 1",
+                "click Button_RightArrow", "click Grid_Item/Item_RelationItem(Clone)/Button_More#1",
+                "click Grid_Item/Item_RelationItem(Clone)/Button_UnFollow#1", "wait 0.3", "click UIMessageBox(Clone)/Button_SureButton",
+                "wait 1", "show");
+            Assert.True(SpinWait.SpinUntil(() => server.Players.Any(p => p.Gateway != null), 15000));
+            GameServer.Session self = server.Players.Single();
+            // Six more players (Login_1 alone makes one), all followed: five on the first page, one on the second.
+            using (HttpClient http = new HttpClient())
+            {
+                for (int i = 0; i < 6; i++)
+                {
+                    string b = Convert.ToBase64String(Encoding.UTF8.GetBytes("c=1"));
+                    http.PostAsync("http://127.0.0.1:" + GlobalCfg.ServerPORT + "/msg", new FormUrlEncodedContent(new Dictionary<string, string> { { "b", b } })).Wait();
+                }
+            }
+            foreach (GameServer.Session other in server.Players.Where(p => p != self))
+            {
+                self.Follows[other.RoleId] = 0;
+            }
+            string shown = me.Output();
+
+            Assert.Equal(5, self.Follows.Count);
+            string page = shown.Substring(shown.LastIndexOf("Button_SureButton"));
+            Assert.Contains("Label_MyAttentionNum \"5\"", page);
+            Assert.Contains("Label_PageNum \"1/1\"", page);
+        }
+        finally
+        {
+            server.Stop();
+        }
+    }
+}
