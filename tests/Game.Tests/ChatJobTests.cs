@@ -8,18 +8,16 @@ public class ChatJobTests
     [Fact]
     public void PrivateLineWithAnEmotionReachesTheOtherPlayerWhoseReplyGoesBack()
     {
-        GameServer.Server server = new GameServer.Server();
-        server.Start(int.Parse(GlobalCfg.ServerPORT));
-        try
+        Client.WithServer(server =>
         {
-            Client a = new Client("wait 0.5", "click Button_CloseNoticeButton", "wait 12", "show", "click Toggle_ChatArrow", "wait 0.5", "show");
+            Client a = new Client(Client.Login("12", "show", "click Toggle_ChatArrow", "wait 0.5", "show"));
             Assert.True(SpinWait.SpinUntil(() => server.Players.Any(p => p.Chat != null), 15000));
             string nameA = server.Players.Single().NewAccount;
             // b picks a as the chat target from its follow list.
-            Client b = new Client("wait 0.5", "click Button_CloseNoticeButton", "wait 1.5", "click Button_Relation", "wait 0.5",
+            Client b = new Client(Client.Login("1.5", "click Button_Relation", "wait 0.5",
                 "click Button_ToAttention", "wait 0.3", "type UIUserBox(Clone)/Input_UserName " + nameA, "click Button_SureButton",
                 "wait 1", "click Grid_Item/Item_RelationItem(Clone)/Button_PrivateChat#1", "wait 0.5",
-                "type Input_ChatTxtMsg 密语 [" + nameA + "]:你好#2", "click Button_SendNormalMsg", "wait 1", "show");
+                "type Input_ChatTxtMsg 密语 [" + nameA + "]:你好#2", "click Button_SendNormalMsg", "wait 1", "show"));
             string shownB = b.Output(), shownA = a.Output();
             string nameB = server.Players.Single(p => p.NewAccount != nameA).NewAccount;
             string[] partsA = shownA.Split("clicked ");
@@ -32,10 +30,6 @@ public class ChatJobTests
             Assert.DoesNotContain("GameObj_NewNoteTip", partsA[2]);
             Assert.Contains("Label_Name \"[B5CFFFFF][" + nameB + "][-] [fe2a75]悄悄地说[-]\"\n              " + line, partsA[2]);
             Assert.Contains("Input_ChatTxtMsg [input \"密语 [" + nameB + "]:\"]", partsA[2]);
-        }
-        finally
-        {
-            server.Stop();
-        }
+        });
     }
 }

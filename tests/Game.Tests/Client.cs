@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Threading.Tasks;
 
 /// <summary>
@@ -44,5 +45,48 @@ public sealed class Client
     public static string Run(params string[] commands)
     {
         return new Client(commands).Output();
+    }
+
+    /// <summary>The commands that close the notice (which logs in) and wait that many seconds, then the rest.</summary>
+    public static string[] Login(string wait, params string[] then)
+    {
+        return new[] { "wait 0.5", "click Button_CloseNoticeButton", "wait " + wait }.Concat(then).ToArray();
+    }
+
+    /// <summary>Runs the test against the servers' stand-in on the configured port, stopped afterwards.</summary>
+    public static void WithServer(Action<GameServer.Server> test)
+    {
+        WithServer(new GameServer.Server(), test);
+    }
+
+    public static void WithServer(GameServer.Server server, Action<GameServer.Server> test)
+    {
+        server.Start(int.Parse(GlobalCfg.ServerPORT));
+        try
+        {
+            test(server);
+        }
+        finally
+        {
+            server.Stop();
+        }
+    }
+
+    /// <summary>The text from the first marker on.</summary>
+    public static string After(string text, string marker)
+    {
+        return text.Substring(text.IndexOf(marker));
+    }
+
+    /// <summary>The text from the last marker on.</summary>
+    public static string AfterLast(string text, string marker)
+    {
+        return text.Substring(text.LastIndexOf(marker));
+    }
+
+    public static string Between(string text, string before, string after)
+    {
+        int start = text.IndexOf(before) + before.Length;
+        return text.Substring(start, text.IndexOf(after, start) - start);
     }
 }

@@ -6,11 +6,6 @@ using Xunit;
 [Collection("client")]
 public class CupTests
 {
-    private static string After(string text, string marker)
-    {
-        return text.Substring(text.IndexOf(marker));
-    }
-
     /// <summary>Gives the one player (once logged in) a cup and its stars.</summary>
     private static void SetCup(GameServer.Server server, uint level, uint stars)
     {
@@ -23,44 +18,36 @@ public class CupTests
     [Fact]
     public void TheProfilesCupOpensItsSketchWhichStepsToTheNextCupAndDescribesIt()
     {
-        GameServer.Server server = new GameServer.Server();
-        server.Start(int.Parse(GlobalCfg.ServerPORT));
-        try
+        Client.WithServer(server =>
         {
-            Client client = new Client("wait 0.5", "click Button_CloseNoticeButton", "wait 3", "click Button_User", "wait 1",
+            Client client = new Client(Client.Login("3", "click Button_User", "wait 1",
                 "toggle Toggle_SecondPage", "wait 1", "click UI_UserCenterSecondPage/UI_CupShortInfo", "wait 0.5", "show",
-                "click Button_RightArrow", "click Button_Tip", "wait 0.5", "show");
+                "click Button_RightArrow", "click Button_Tip", "wait 0.5", "show"));
             SetCup(server, 2, 1);
             string shown = client.Output();
-            string sketch = After(shown, "UICupSketch(Clone)\n");
-            string next = After(sketch, "/Button_Tip\n");
+            string sketch = Client.After(shown, "UICupSketch(Clone)\n");
+            string next = Client.After(sketch, "/Button_Tip\n");
 
             Assert.Contains("Label_TitleName \"当前段位\"\n        Texture_Icon\n        Label_CupName \"奖杯2\"", sketch);
             Assert.Contains("Sprite_CupStar_0 (star_1)\n          Sprite_CupStar_1 (star_0)\n          Sprite_CupStar_2 (star_0)\n        Button_Close", sketch);
             Assert.Contains("Label_TitleName \"下一段位\"\n        Texture_Icon\n        Label_CupName \"奖杯3\"", next);
             Assert.Contains("Label_Descript \"奖杯3\r\\n任意比赛模式\r\\n+1星\r\\n不变\r\\n-1星\"", next);
-        }
-        finally
-        {
-            server.Stop();
-        }
+        });
     }
 
     /// <summary>The lobby checks the season at midnight; a season that ended then is shown in the season box.</summary>
     [Fact]
     public void ASeasonEndingAtMidnightShowsLastAndNewCupAndGoesToTheHonours()
     {
-        GameServer.Server server = new GameServer.Server();
         // Seasons are months of UTC+8: the clock is set 8 s before this one ends.
         DateTime now = DateTime.UtcNow.AddHours(8);
-        server.ClockOffset = (int)(new DateTime(now.Year, now.Month, 1).AddMonths(1) - now).TotalSeconds - 8;
-        server.Start(int.Parse(GlobalCfg.ServerPORT));
-        try
+        int offset = (int)(new DateTime(now.Year, now.Month, 1).AddMonths(1) - now).TotalSeconds - 8;
+        Client.WithServer(new GameServer.Server { ClockOffset = offset }, server =>
         {
             // Back on the lobby before midnight, which arms the check.
-            Client client = new Client("wait 0.5", "click Button_CloseNoticeButton", "wait 2", "click Button_Setting", "wait 0.5",
+            Client client = new Client(Client.Login("2", "click Button_Setting", "wait 0.5",
                 "click UISetting(Clone)/Button_Close", "wait 10", "show", "click Button_ContinueButton", "wait 0.5", "show",
-                "click Button_ContinueButton", "wait 0.5", "click Button_User", "wait 1", "toggle Toggle_SecondPage", "wait 1", "show");
+                "click Button_ContinueButton", "wait 0.5", "click Button_User", "wait 1", "toggle Toggle_SecondPage", "wait 1", "show"));
             SetCup(server, 3, 2);
             string[] screens = client.Output().Split("clicked UI Root/Camera/Anchor/UISeasonCountBox(Clone)/Button_ContinueButton");
 
@@ -70,10 +57,6 @@ public class CupTests
             Assert.DoesNotContain("UISeasonCountBox", screens[2]);
             Assert.Contains("Label_SeasonName \"第1赛季\"\n              Label_CupName \"奖杯3\"", screens[2]);
             Assert.Contains("Label_NormalCupName \"奖杯2\"", screens[2]);
-        }
-        finally
-        {
-            server.Stop();
-        }
+        });
     }
 }

@@ -8,15 +8,13 @@ public class MatchTests
     public void SingleMatchRunsFromTheLobbyThroughRoleChoiceKickOffAndAGoalToTheResultsAndBack()
     {
         // 5 s of play after the 3 s kick-off countdown.
-        GameServer.Server server = new GameServer.Server { MatchSeconds = 5 };
-        server.Start(int.Parse(GlobalCfg.ServerPORT));
-        try
+        Client.WithServer(new GameServer.Server { MatchSeconds = 5 }, server =>
         {
             // D held (a key each frame) runs the forward onto the ball at the centre; the first
             // skill button then shoots at the goal.
             string[] hold = Enumerable.Repeat(new[] { "key D", "wait 0.03" }, 30).SelectMany(x => x).ToArray();
-            string[] screens = Client.Run(new[] { "wait 0.5", "click Button_CloseNoticeButton", "wait 2",
-                "click Button_StartGame", "wait 1", "show", "click Button_EnterGame", "wait 6.5" }.Concat(hold).Concat(new[] {
+            string[] screens = Client.Run(Client.Login("2",
+                "click Button_StartGame", "wait 1", "show", "click Button_EnterGame", "wait 6.5").Concat(hold).Concat(new[] {
                 "click Button_Button1", "wait 2", "show", "wait 6", "show",
                 "click Button_EndOK", "wait 0.5", "click Button_Continue", "wait 1", "show" }).ToArray()).Split("UI Root\n");
             string name = server.Players.Single().NickName;
@@ -34,10 +32,6 @@ public class MatchTests
             Assert.Contains("UILogin(Clone)", screens[4]);
             Assert.DoesNotContain("UIMatch", screens[4]);
             Assert.Contains("Sprite_CupStar_0 (star_1)", screens[4]);
-        }
-        finally
-        {
-            server.Stop();
-        }
+        });
     }
 }

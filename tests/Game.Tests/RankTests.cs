@@ -7,16 +7,14 @@ public class RankTests
     [Fact]
     public void DivisionRankListsPlayersByCupAndARowOpensThatPlayersCenter()
     {
-        GameServer.Server server = new GameServer.Server();
-        server.Start(int.Parse(GlobalCfg.ServerPORT));
-        try
+        Client.WithServer(server =>
         {
-            Client.Run("wait 0.5", "click Button_CloseNoticeButton", "wait 1.5");
+            Client.Run(Client.Login("1.5"));
             GameServer.Session top = server.Players.Single();
             top.CupLevel = 2;
-            string shown = Client.Run("wait 0.5", "click Button_CloseNoticeButton", "wait 1.5", "click Button_Rank", "wait 1", "show",
+            string shown = Client.Run(Client.Login("1.5", "click Button_Rank", "wait 1", "show",
                 "click Grid_Item/Item_GameRankOneItem(Clone)/Button_OnClickItem#1", "wait 1", "show", "click UIUserCenter(Clone)/Button_Close",
-                "click Button_MyFans", "wait 1", "show");
+                "click Button_MyFans", "wait 1", "show"));
             string me = server.Players.Single(p => p != top).NewAccount;
             string[] parts = shown.Split("clicked ");
 
@@ -30,10 +28,6 @@ public class RankTests
             string fans = parts[^1];
             Assert.Contains("Label_ThreeTitle3 \"今日新增\"", fans);
             Assert.Equal(2, fans.Split("Item_GameRankTwoAndThreeItem(Clone)").Length - 1);
-        }
-        finally
-        {
-            server.Stop();
-        }
+        });
     }
 }

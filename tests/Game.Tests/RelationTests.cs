@@ -12,7 +12,7 @@ public class RelationTests
     /// <summary>The lines of the list row that shows name, in the last screen printed after marker.</summary>
     private static string Row(string text, string marker, string name)
     {
-        string screen = text.Substring(text.LastIndexOf(marker));
+        string screen = Client.AfterLast(text, marker);
         int at = screen.IndexOf("Label_Name \"" + name + "\"");
         Assert.True(at >= 0, name + " not listed");
         int start = screen.LastIndexOf("Item_RelationItem(Clone)", at);
@@ -23,18 +23,16 @@ public class RelationTests
     [Fact]
     public void FollowingAPlayerByNameListsThemAndTheyAreToldOfTheNewFan()
     {
-        GameServer.Server server = new GameServer.Server();
-        server.Start(int.Parse(GlobalCfg.ServerPORT));
-        try
+        Client.WithServer(server =>
         {
             // Back in the lobby after the follow, the followed player sees the new-fan tip and opens the fans list from it.
-            Client followed = new Client("wait 0.5", "click Button_CloseNoticeButton", "wait 11", "click Button_Rank", "wait 0.5",
-                "click UIGameRank(Clone)/Button_Close", "wait 1", "show", "click Label_NewSingleFans", "wait 1.5", "show");
+            Client followed = new Client(Client.Login("11", "click Button_Rank", "wait 0.5",
+                "click UIGameRank(Clone)/Button_Close", "wait 1", "show", "click Label_NewSingleFans", "wait 1.5", "show"));
             Assert.True(SpinWait.SpinUntil(() => server.Players.Any(p => p.Gateway != null), 15000));
             GameServer.Session a = server.Players.Single();
-            Client fan = new Client("wait 0.5", "click Button_CloseNoticeButton", "wait 1.5", "click Button_Relation", "wait 0.5",
+            Client fan = new Client(Client.Login("1.5", "click Button_Relation", "wait 0.5",
                 "click Button_ToAttention", "wait 0.3", "type UIUserBox(Clone)/Input_UserName " + a.NewAccount, "click Button_SureButton",
-                "wait 1", "show");
+                "wait 1", "show"));
             string added = fan.Output(), told = followed.Output();
             GameServer.Session b = server.Players.Single(p => p != a);
 
@@ -43,26 +41,20 @@ public class RelationTests
             Assert.Contains("Label_MyAttentionNum \"1\"", added);
             Assert.Contains("Label_State \"在线\"", Row(added, "Button_SureButton", a.NewAccount));
             Assert.Contains("Label_NewSingleFans \"新增 1 个粉丝 [aac8ff][查看][-]\"", told);
-            Assert.Contains("Toggle_MyFans [on]", told.Substring(told.LastIndexOf("Label_NewSingleFans")));
+            Assert.Contains("Toggle_MyFans [on]", Client.AfterLast(told, "Label_NewSingleFans"));
             Assert.Contains("GameObj_New", Row(told, "Label_NewSingleFans", b.NewAccount));
-        }
-        finally
-        {
-            server.Stop();
-        }
+        });
     }
 
     [Fact]
     public void UnfollowingTheLastPagesOnlyPlayerGoesBackAPageAndNumbersItSo()
     {
-        GameServer.Server server = new GameServer.Server();
-        server.Start(int.Parse(GlobalCfg.ServerPORT));
-        try
+        Client.WithServer(server =>
         {
-            Client me = new Client("wait 0.5", "click Button_CloseNoticeButton", "wait 2.5", "click Button_Relation", "wait 1",
+            Client me = new Client(Client.Login("2.5", "click Button_Relation", "wait 1",
                 "click Button_RightArrow", "click Grid_Item/Item_RelationItem(Clone)/Button_More#1",
                 "click Grid_Item/Item_RelationItem(Clone)/Button_UnFollow#1", "wait 0.3", "click UIMessageBox(Clone)/Button_SureButton",
-                "wait 1", "show");
+                "wait 1", "show"));
             Assert.True(SpinWait.SpinUntil(() => server.Players.Any(p => p.Gateway != null), 15000));
             GameServer.Session self = server.Players.Single();
             // Six more players (Login_1 alone makes one), all followed: five on the first page, one on the second.
@@ -81,13 +73,9 @@ public class RelationTests
             string shown = me.Output();
 
             Assert.Equal(5, self.Follows.Count);
-            string page = shown.Substring(shown.LastIndexOf("Button_SureButton"));
+            string page = Client.AfterLast(shown, "Button_SureButton");
             Assert.Contains("Label_MyAttentionNum \"5\"", page);
             Assert.Contains("Label_PageNum \"1/1\"", page);
-        }
-        finally
-        {
-            server.Stop();
-        }
+        });
     }
 }

@@ -7,26 +7,20 @@ public class RoleCenterTests
     [Fact]
     public void EachPositionShowsItsPlayerAndABoughtPlayerIsPutToUse()
     {
-        GameServer.Server server = new GameServer.Server();
-        server.Start(int.Parse(GlobalCfg.ServerPORT));
-        try
+        Client.WithServer(server =>
         {
             // Body 4 (FW) is bought through Get More, its offer to apply declined; back in the
             // role center the FW list offers it for use.
-            string shown = Client.Run("wait 0.5", "click Button_CloseNoticeButton", "wait 3", "click Button_Players", "wait 1",
+            string shown = Client.Run(Client.Login("3", "click Button_Players", "wait 1",
                 "toggle Toggle_DF", "show", "click Button_GetMore", "wait 1", "click Item_AvatarPlayersItem(Clone)#4",
                 "click Button_ToBuy", "wait 0.5", "click Button_Cancel", "click UIShop(Clone)/Button_Close", "wait 1",
-                "click Item_RolePlayerItem(Clone)/Button_ToUse", "wait 0.5", "show");
+                "click Item_RolePlayerItem(Clone)/Button_ToUse", "wait 0.5", "show"));
             string[] screens = shown.Split("/Button_GetMore");
 
             Assert.Contains("Label_NameDF \"球员3\"", screens[0]);
             Assert.Contains("Label_EXP \"0/100\"", screens[0]);
             Assert.Contains("Label_NameFW \"球员4\"", screens[1]);
             Assert.Equal(4, server.Players.Single().Bag.avatar_f.body);
-        }
-        finally
-        {
-            server.Stop();
-        }
+        });
     }
 }

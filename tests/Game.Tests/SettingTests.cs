@@ -7,15 +7,13 @@ public class SettingTests
     [Fact]
     public void AccountSettingRenamesOnceAMonthAndKeepsSexAndAge()
     {
-        GameServer.Server server = new GameServer.Server();
-        server.Start(int.Parse(GlobalCfg.ServerPORT));
-        try
+        Client.WithServer(server =>
         {
-            string shown = Client.Run("wait 0.5", "click Button_CloseNoticeButton", "wait 3", "click Button_Setting", "wait 1",
+            string shown = Client.Run(Client.Login("3", "click Button_Setting", "wait 1",
                 "click Button_ModifyUserName", "wait 0.5", "type UIUserBox(Clone)/Input_UserName 新名字",
                 "click UIUserBox(Clone)/Button_SureButton", "wait 0.5", "click UIMessageBox(Clone)/Button_SureButton", "wait 1",
                 "click Button_ModifyUserName", "show", "type Input_ChangeAge 20", "toggle Toggle_Woman",
-                "click UISetting(Clone)/Button_Close", "wait 1", "show", "click Button_Setting", "wait 1", "show");
+                "click UISetting(Clone)/Button_Close", "wait 1", "show", "click Button_Setting", "wait 1", "show"));
             GameServer.Session player = server.Players.Single();
             string[] screens = shown.Split("\nUI Root\n");
 
@@ -27,34 +25,24 @@ public class SettingTests
             Assert.Equal("新名字", player.NewAccount);
             Assert.Equal(1u, player.Sex);
             Assert.Equal(20u, player.Age);
-        }
-        finally
-        {
-            server.Stop();
-        }
+        });
     }
 
     [Fact]
     public void JoystickChosenInTheLobbyHoldsInTheMatchWhoseSettingSwitchesItLive()
     {
-        GameServer.Server server = new GameServer.Server();
-        server.Start(int.Parse(GlobalCfg.ServerPORT));
-        try
+        Client.WithServer(server =>
         {
-            string shown = Client.Run("wait 0.5", "click Button_CloseNoticeButton", "wait 3", "click Button_Setting", "wait 1",
+            string shown = Client.Run(Client.Login("3", "click Button_Setting", "wait 1",
                 "toggle Toggle_SecondPage", "toggle Toggle_FixedJoystick", "click UISetting(Clone)/Button_Close", "wait 1",
                 "click Button_StartGame", "wait 2", "click Button_EnterGame", "wait 8", "click UIMatch(Clone)/Button_Setting", "wait 0.5",
-                "show", "click Button_DynamicJoystick", "click UIGameSetting(Clone)/Button_Close", "wait 0.5", "show");
+                "show", "click Button_DynamicJoystick", "click UIGameSetting(Clone)/Button_Close", "wait 0.5", "show"));
             string[] screens = shown.Split("/Button_DynamicJoystick\n");
 
             Assert.Contains("GameObj_JoyStickFix", screens[0]);
             Assert.Contains("Button_DynamicJoystick\n        Button_FixedJoystick\n          checked", screens[0]);
             Assert.Contains("GameObj_JoyStick\n", screens[1]);
             Assert.DoesNotContain("GameObj_JoyStickFix", screens[1]);
-        }
-        finally
-        {
-            server.Stop();
-        }
+        });
     }
 }

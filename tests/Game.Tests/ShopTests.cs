@@ -8,13 +8,11 @@ public class ShopTests
     [Fact]
     public void BuysAPlayerMakesAndLevelsASuitAndDressesTheForward()
     {
-        GameServer.Server server = new GameServer.Server();
-        server.Start(int.Parse(GlobalCfg.ServerPORT));
-        try
+        Client.WithServer(server =>
         {
             // The suit's level up needs a material combined from two others; the arrows bring the
             // suit page's equip button up to date.
-            string shown = Client.Run("wait 0.5", "click Button_CloseNoticeButton", "wait 3", "click Button_ChangeSuit", "wait 1",
+            string shown = Client.Run(Client.Login("3", "click Button_ChangeSuit", "wait 1",
                 "click Item_AvatarPlayersItem(Clone)#4", "click Button_ToBuy", "wait 0.5", "click Button_SureButton", "wait 0.5", "show",
                 "toggle Toggle_Equipment", "wait 0.5", "click Item_AvatarSuitItem(Clone)/Button_ToMake", "wait 0.5", "click UISuitLevelUp(Clone)/Button_Make", "wait 0.5",
                 "click Item_1_SuitMakeMaterialItem/Button_Item", "wait 0.5", "click UIMaterialComplic(Clone)/Button_Make", "wait 0.5",
@@ -22,7 +20,7 @@ public class ShopTests
                 "click Button_RightArrow", "click Button_LeftArrow", "click UI_AvatarSuitPage/Button_ToEquip", "wait 0.5",
                 "toggle Toggle_Hands", "wait 0.3", "click Item_AvatarHandsItem(Clone)/Button_ToBuy", "wait 0.5", "click Item_AvatarHandsItem(Clone)/Button_ToEquip", "wait 0.5",
                 "toggle Toggle_Backpack", "wait 0.3", "click Item_AvatarBackpackItem(Clone)/Button_Item", "wait 0.5", "click Item_AvatarBackpackItem(Clone)/Button_ToEquip", "wait 0.5",
-                "toggle Toggle_Suilt", "wait 0.3", "show");
+                "toggle Toggle_Suilt", "wait 0.3", "show"));
             string[] screens = shown.Split("/Toggle_Equipment");
             GameServer.Session player = server.Players.Single();
             m_role_avatar forward = player.Bag.avatar_f;
@@ -35,10 +33,6 @@ public class ShopTests
             // Make 1x2 + 2x1, combine 1x2 + 2x1 into 3, level up 1x2 + 3x1, backpack 1x1.
             Assert.Equal(new[] { 2, 1, 0 }, player.Bag.material_list.Select(m => m.remaining));
             Assert.Equal(550u, player.Euro);
-        }
-        finally
-        {
-            server.Stop();
-        }
+        });
     }
 }

@@ -4,51 +4,38 @@ using Xunit;
 [Collection("client")]
 public class UserCenterTests
 {
-    private static string After(string text, string marker)
-    {
-        return text.Substring(text.IndexOf(marker));
-    }
-
     [Fact]
     public void AnotherPlayersProfileFromTheRankTakesAFollowAndARemarkCutToFourCharacters()
     {
-        GameServer.Server server = new GameServer.Server();
-        server.Start(int.Parse(GlobalCfg.ServerPORT));
-        try
+        Client.WithServer(server =>
         {
-            Client.Run("wait 0.5", "click Button_CloseNoticeButton", "wait 2");
+            Client.Run(Client.Login("2"));
             GameServer.Session other = server.Players.Single();
             // Both are on cup 1 with no stars: the rank lists the earlier player first.
-            string shown = Client.Run("wait 0.5", "click Button_CloseNoticeButton", "wait 3", "click Button_Rank", "wait 2",
+            string shown = Client.Run(Client.Login("3", "click Button_Rank", "wait 2",
                 "click Item_GameRankOneItem(Clone)/Button_OnClickItem#1", "wait 1", "show", "click Button_ToAttention", "wait 1",
                 "click Button_More", "click Button_SetRemark", "wait 0.5", "type UIUserBox(Clone)/Input_UserName 老朋友一二",
-                "click UIUserBox(Clone)/Button_SureButton", "wait 1", "show");
+                "click UIUserBox(Clone)/Button_SureButton", "wait 1", "show"));
             GameServer.Session self = server.Players.Single(p => p != other);
             string[] screens = shown.Split("/Button_ToAttention\n");
 
-            Assert.Contains("Label_UserName \"" + other.NewAccount + "\"", After(screens[0], "UIUserCenter(Clone)"));
+            Assert.Contains("Label_UserName \"" + other.NewAccount + "\"", Client.After(screens[0], "UIUserCenter(Clone)"));
             Assert.Contains("Button_ToAttention", screens[0]);
             Assert.Contains("Label_UserNoteName \"(老朋友一)\"", screens[1]);
             Assert.Contains("Button_UnAttention", screens[1]);
             Assert.True(self.Follows.ContainsKey(other.RoleId));
             Assert.Equal("老朋友一", self.NoteNames[other.RoleId]);
-        }
-        finally
-        {
-            server.Stop();
-        }
+        });
     }
 
     [Fact]
     public void OwnProfileHidesTheOtherPlayersActionsAndItsHeadOpensThePortraitPicker()
     {
-        GameServer.Server server = new GameServer.Server();
-        server.Start(int.Parse(GlobalCfg.ServerPORT));
-        try
+        Client.WithServer(server =>
         {
-            string shown = Client.Run("wait 0.5", "click Button_CloseNoticeButton", "wait 3", "click Button_User", "wait 1", "show",
+            string shown = Client.Run(Client.Login("3", "click Button_User", "wait 1", "show",
                 "click Button_UserHead", "wait 0.5", "click Item_HeadPortraitItem(Clone)/Button_ClickItem#3",
-                "click UIHeadPortrait(Clone)/Button_Close", "wait 1", "show");
+                "click UIHeadPortrait(Clone)/Button_Close", "wait 1", "show"));
             GameServer.Session player = server.Players.Single();
             string[] screens = shown.Split("/Button_UserHead\n");
 
@@ -56,10 +43,6 @@ public class UserCenterTests
             Assert.DoesNotContain("Button_ToAttention", screens[0]);
             Assert.Contains("Label_Tip \"修改成功！\"", screens[1]);
             Assert.Equal(3u, player.Icon);
-        }
-        finally
-        {
-            server.Stop();
-        }
+        });
     }
 }
