@@ -119,7 +119,10 @@ private CupUpgradeUINode ui;
 	protected override void OnOpen ()
 	{
 		base.OnOpen ();
-		if(playTween !=null)
+		// Without data RefreshUI's close ran at awake, before the window was registered: close it now.
+		if(toc == null)
+			Singleton<UIManager>.Instance.CloseUI<UICupUpgrade>();
+		else if(playTween !=null)
 		{
 			// resetOnPlay restarts the opening tween from its start each time the screen is opened
 			// again.

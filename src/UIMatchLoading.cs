@@ -46,6 +46,16 @@ public class UIMatchLoading : BaseUI
         Refresh();
     }
 
+    /// <summary>
+    /// Loading ends when it closes over the match screen (not when the lobby gives way to it): the
+    /// new-player guide opens then.
+    /// </summary>
+    protected override void OnClose()
+    {
+        if (Singleton<UIManager>.Instance.GetMain<UIMatch>() != null)
+            NewGuideMgr.Instance.CheckOpenNewGuide();
+    }
+
     public void StartCountdown(int seconds)
     {
         m_countdownEnd = Time.time + seconds;

@@ -51,6 +51,7 @@ namespace GameServer
                 ulong id = m_nextRoleId++;
                 s = new Session { RoleId = id, Account = string.IsNullOrEmpty(account) ? "guest" + id : account, Password = "pw" + id };
                 s.NewAccount = "球员" + id;
+                s.GuideId = GuideDone ? NewGuideMgr.NewGuideMark_Finish : 0;
                 s.Season = SeasonAt(Now);
                 m_accounts[s.Account] = s;
             }
@@ -60,7 +61,7 @@ namespace GameServer
             RetLoginMsg msg = new RetLoginMsg
             {
                 Account = s.Account, Id = s.RoleId, IsNewbie = false, Password = s.Password, Key = s.Key,
-                guideId = -1, NewAccount = s.NewAccount, server_time = Now, season_end_info = EndSeason(s, Now)
+                guideId = s.GuideId, NewAccount = s.NewAccount, server_time = Now, season_end_info = EndSeason(s, Now)
             };
             for (int pos = 1; pos <= 3; pos++)
             {

@@ -2,7 +2,8 @@
 // player (or the team's players) with AI fillers against three AI players. It keeps time, moves
 // the players by their input (the AI players stand), lets the ball be carried, taken from an AI
 // player and kicked at goal, and at full time sends each player the result, then stores it. No
-// physics beyond that.
+// physics beyond that. A tutorial match (the new-player guide) has no time limit; it tells the player
+// each step done of its stage and starts the stage again when an opponent gets the ball.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -27,11 +28,15 @@ namespace GameServer
         public bool Paused;
         public readonly int[] Shoots = new int[2], Possession = new int[2];
         public Team Team;
+        /// <summary>A tutorial's stage (GameModeDetail; 0 for a match) and the steps done in it.</summary>
+        public int Tutorial, TutorialStep;
     }
 
     public partial class Session
     {
         public Match Playing;
+        /// <summary>The new-player guide: 0 not done, 3 (NewGuideType.TutorialPass1) past dribbling, -1 done.</summary>
+        public int GuideId;
     }
 
     public partial class Server
@@ -39,6 +44,11 @@ namespace GameServer
         public const int PlayersPerSide = 3, CountDownSeconds = 3, SyncMs = 100, GoalPauseMs = 3000;
         /// <summary>Length of a match (a test may shorten it).</summary>
         public int MatchSeconds = 60;
+        /// <summary>New players start with the guide done (a test may set it); by default they take it.</summary>
+        public bool GuideDone;
+        /// <summary>The dribbling stage's marker (x, z; NewGuideCoordConfig Coord_2) and the guide's reward.</summary>
+        private const float MarkerX = 4f, MarkerZ = 0f;
+        private const int GuideRewardExp = 100;
         private const float HalfLength = 14f, HalfWidth = 7.5f, GoalHalfWidth = 2f, Speed = 6f, ShotSpeed = 15f, Reach = 0.8f;
         private const int StarsPerLevel = 3, CupLevels = 5;
         /// <summary>Kick-off spots (x, z) of the home side's FW, MF, DF; the away side's are mirrored.</summary>
@@ -169,6 +179,7 @@ namespace GameServer
                 int job = JobOf(m.select_role);
                 match = NewMatch(null, new[] { s, null, null }, new[] { m.name, null, null },
                     new[] { job }.Concat(new[] { 1, 2, 3 }.Where(j => j != job)).ToArray());
+                match.Tutorial = m.game_mode == GameMode.Tutorial ? (int)m.game_mode_detail : 0;
             }
             c.Session = s;
             s.Match = c;
@@ -199,7 +210,11 @@ namespace GameServer
             float len = (float)Math.Sqrt(m.direction.x * m.direction.x + m.direction.y * m.direction.y);
             match.Dx[i] = len > 1f ? m.direction.x / len : m.direction.x;
             match.Dz[i] = len > 1f ? m.direction.y / len : m.direction.y;
-            if (m.key != 0 && m.key_state == KeyState.DOWN && match.Holder == i)
+            if (match.Tutorial == (int)GameModeDetail.TutorialPassBase && m.key == 3 && m.key_state == KeyState.DOWN)
+            {
+                Pass(match, i);
+            }
+            else if (m.key != 0 && m.key_state == KeyState.DOWN && match.Holder == i)
             {
                 float goalX = Home(i) ? HalfLength : -HalfLength;
                 float dx = goalX - match.BallX, dz = -match.BallZ, d = (float)Math.Sqrt(dx * dx + dz * dz);
@@ -208,6 +223,30 @@ namespace GameServer
                 match.Holder = -1;
                 match.Shoots[Home(i) ? 0 : 1]++;
             }
+        }
+
+        /// <summary>Passing stage: the pass key gives the ball to a team mate (step 1), then asks it back (step 2, the guide's end).</summary>
+        private static void Pass(Match m, int i)
+        {
+            if (m.Holder == i && m.TutorialStep == 0)
+            {
+                m.Holder = m.LastTouch = i + 1;
+            }
+            else if (m.Holder >= 0 && m.Holder != i && Home(m.Holder) == Home(i) && m.TutorialStep == 1)
+            {
+                m.Holder = m.LastTouch = i;
+                m.Humans[i].GuideId = NewGuideMgr.NewGuideMark_Finish;
+                AddExp(m.Humans[i], m.Users[i].job, GuideRewardExp);
+            }
+            else
+            {
+                return;
+            }
+            m.TutorialStep++;
+            Broadcast(m, MsgType.TutorialComplete, new m_tutorial_complete_toc
+            {
+                tutorial_id = m.Tutorial, step = m.TutorialStep, reward_exp = m.TutorialStep == 2 ? GuideRewardExp : 0
+            });
         }
 
         private static float Distance(Match m, int i)
@@ -219,6 +258,11 @@ namespace GameServer
         /// <summary>One sync interval of the match.</summary>
         private void Step(Match m)
         {
+            if (m.Tutorial != 0 && (m.Humans[0].Playing != m || m.Humans[0].Match == null))
+            {
+                m_playing.Remove(m);
+                return;
+            }
             if (m.Paused)
             {
                 return;
@@ -251,6 +295,18 @@ namespace GameServer
                 m.Angle[i] = (float)(Math.Atan2(m.Dx[i], m.Dz[i]) * 180.0 / Math.PI);
             }
             MoveBall(m, dt);
+            if (m.Tutorial == (int)GameModeDetail.TutorialDribble && m.TutorialStep == 0
+                && Math.Sqrt((m.X[0] - MarkerX) * (m.X[0] - MarkerX) + (m.Z[0] - MarkerZ) * (m.Z[0] - MarkerZ)) < Reach)
+            {
+                m.TutorialStep = 1;
+                Broadcast(m, MsgType.TutorialComplete, new m_tutorial_complete_toc { tutorial_id = m.Tutorial, step = 1 });
+            }
+            if (m.Tutorial != 0 && m.Holder >= 0 && !Home(m.Holder))
+            {
+                KickOff(m);
+                m.TutorialStep = 0;
+                Broadcast(m, MsgType.TutorialReset, new m_tutorial_reset_toc { tutorial_id = m.Tutorial });
+            }
             if (Math.Abs(m.BallX) >= HalfLength && Math.Abs(m.BallZ) < GoalHalfWidth && m.LastTouch >= 0)
             {
                 Goal(m, m.BallX > 0);
@@ -259,7 +315,7 @@ namespace GameServer
             {
                 Broadcast(m, MsgType.EntitySynchronizationEvent, Sync(m));
             }
-            if (m.Clock >= MatchSeconds * 1000)
+            if (m.Clock >= MatchSeconds * 1000 && m.Tutorial == 0)
             {
                 End(m);
             }
@@ -340,10 +396,26 @@ namespace GameServer
                 m.Stats[scorer].goals++;
             }
             m.GoalPause = GoalPauseMs;
+            if (m.Tutorial == (int)GameModeDetail.TutorialDribble && m.TutorialStep == 1 && m.Humans[scorer] != null)
+            {
+                m.TutorialStep = 2;
+                m.Humans[scorer].GuideId = (int)NewGuideType.TutorialPass1;
+                Broadcast(m, MsgType.TutorialComplete, new m_tutorial_complete_toc { tutorial_id = m.Tutorial, step = 2 });
+            }
             Broadcast(m, MsgType.Cutscenes, new m_cutscenes_toc
             {
                 time_out = GoalPauseMs / 1000, type = 1, teamid = forHome ? 0 : 1, playerid = scorer, another_playerid = -1
             });
+        }
+
+        private static void AddExp(Session s, int job, int exp)
+        {
+            s.JobExp[job - 1] += exp;
+            while (s.JobExp[job - 1] >= 100 * s.JobLevel[job - 1])
+            {
+                s.JobExp[job - 1] -= 100 * s.JobLevel[job - 1];
+                s.JobLevel[job - 1]++;
+            }
         }
 
         private static void Broadcast(Match m, MsgType no, object msg)
@@ -386,12 +458,7 @@ namespace GameServer
                 }
                 int result = Result(stored, i), job = m.Users[i].job;
                 int reward = result == 1 ? 30 : result == 3 ? 20 : 10;
-                s.JobExp[job - 1] += reward;
-                while (s.JobExp[job - 1] >= 100 * s.JobLevel[job - 1])
-                {
-                    s.JobExp[job - 1] -= 100 * s.JobLevel[job - 1];
-                    s.JobLevel[job - 1]++;
-                }
+                AddExp(s, job, reward);
                 if (result == 1 && s.CupStars == StarsPerLevel && s.CupLevel < CupLevels)
                 {
                     s.CupLevel++;

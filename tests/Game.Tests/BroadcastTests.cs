@@ -9,7 +9,7 @@ public class BroadcastTests
     [Fact]
     public void ABroadcastOnTheMatchLinkShowsAsTheBanner()
     {
-        Client.WithServer(server =>
+        Client.WithServer(new GameServer.Server { GuideDone = true }, server =>
         {
             Client client = new Client(Client.Login("2", "click Button_StartGame", "wait 1.5",
                 "click Button_EnterGame", "wait 7", "show"));

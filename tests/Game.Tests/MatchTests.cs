@@ -8,7 +8,7 @@ public class MatchTests
     public void SingleMatchRunsFromTheLobbyThroughRoleChoiceKickOffAndAGoalToTheResultsAndBack()
     {
         // 5 s of play after the 3 s kick-off countdown.
-        Client.WithServer(new GameServer.Server { MatchSeconds = 5 }, server =>
+        Client.WithServer(new GameServer.Server { MatchSeconds = 5, GuideDone = true }, server =>
         {
             // D held (a key each frame) runs the forward onto the ball at the centre; the first
             // skill button then shoots at the goal.

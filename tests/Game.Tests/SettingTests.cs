@@ -31,7 +31,7 @@ public class SettingTests
     [Fact]
     public void JoystickChosenInTheLobbyHoldsInTheMatchWhoseSettingSwitchesItLive()
     {
-        Client.WithServer(server =>
+        Client.WithServer(new GameServer.Server { GuideDone = true }, server =>
         {
             string shown = Client.Run(Client.Login("3", "click Button_Setting", "wait 1",
                 "toggle Toggle_SecondPage", "toggle Toggle_FixedJoystick", "click UISetting(Clone)/Button_Close", "wait 1",

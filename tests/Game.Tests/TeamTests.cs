@@ -8,7 +8,7 @@ public class TeamTests
     [Fact]
     public void LeaderInvitesAFollowedPlayerWhoAcceptsAndBothReachTheTeamsMatch()
     {
-        Client.WithServer(server =>
+        Client.WithServer(new GameServer.Server { GuideDone = true }, server =>
         {
             Client member = new Client(Client.Login("11", "show", "click Button_OK", "wait 2", "show", "wait 6"));
             Assert.True(SpinWait.SpinUntil(() => server.Players.Any(p => p.Gateway != null), 15000));

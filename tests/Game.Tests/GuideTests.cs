@@ -1,0 +1,48 @@
+using System.Linq;
+using Xunit;
+
+[Collection("client")]
+public class GuideTests
+{
+    private static string[] Hold(int frames)
+    {
+        return Enumerable.Repeat(new[] { "key D", "wait 0.03" }, frames).SelectMany(x => x).ToArray();
+    }
+
+    [Fact]
+    public void ANewPlayersStartLeadsThroughTheTutorialsStagesToTheResultsAndTheGuideIsStoredAsDone()
+    {
+        Client.WithServer(server =>
+        {
+            // Dribbling: D runs the forward over the ball to the marker, then the first button shoots.
+            // Passing: a shot the opponents take restarts the stage, then the second button passes and asks the ball back.
+            string[] screens = Client.Run(Client.Login("2", new[] { "click Button_StartGame", "wait 6", "show",
+                "click Button_CloseInstruction", "wait 0.3", "show", "click Button_CloseGril", "wait 1.5", "click Button_CloseGril",
+                "wait 0.3" }.Concat(Hold(60)).Concat(new[] { "wait 0.5", "show", "click Button_BoradMask", "wait 0.3",
+                "click Button_BoradMask", "wait 0.3", "click Button_CloseGril", "wait 0.3", "click Button_Button1", "wait 1", "show",
+                "click Button_BoradMask", "wait 6", "click Button_BoradMask", "wait 0.3", "click Button_CloseGril" }).Concat(Hold(12))
+                .Concat(new[] { "click Button_Button1", "wait 1", "show", "click Button_BoradMask", "wait 0.3", "click Button_CloseGril" })
+                .Concat(Hold(12)).Concat(new[] { "wait 0.3", "click Button_Button2", "wait 0.5", "click Button_BoradMask", "wait 0.3",
+                "click Button_Button2", "wait 0.5", "click Button_BoradMask", "wait 0.3", "show", "click Button_CloseGril", "wait 1", "show",
+                "click Button_EndOK", "wait 0.5", "click Button_Continue", "wait 1", "show" }).ToArray())).Split("UI Root\n");
+            GameServer.Session player = server.Players.Single();
+
+            Assert.Contains("UIMatch(Clone)", screens[1]);
+            Assert.Contains("UINewGuide(Clone)\n        GameObj_Root\n        GameObj_Instruction", screens[1]);
+            Assert.Contains("Label_GirlContent \"[000000FF]欢迎来到[f75d00]《小小足球》[-]！我来教你踢球。[-]\"", screens[2]);
+            Assert.Contains("Label_Title \"训练开始\"", screens[2]);
+            Assert.Contains("Label_BoardContent \"[000000FF]很好，你学会移动了！[-]\"", screens[3]);
+            Assert.Contains("Label_BoardContent \"[000000FF]漂亮的进球！[-]\"", screens[4]);
+            Assert.Contains("Label_BoardContent \"[000000FF][f75d00]合作是取胜关键[-]，来学传球吧。[-]\"", screens[5]);
+            Assert.Contains("Label_GirlContent \"[000000FF]恭喜你完成了训练，去比赛吧！[-]\"", screens[6]);
+            Assert.Contains("UIMatchEnd(Clone)", screens[7]);
+            Assert.Contains("Label_EXPLevel \"Lv.2\"", screens[7]);
+            Assert.Contains("Label_EXPAdd \"+100\"", screens[7]);
+            Assert.Contains("UILogin(Clone)", screens[8]);
+            Assert.DoesNotContain("UIMatch", screens[8]);
+            Assert.DoesNotContain("UINewGuide", screens[8]);
+            Assert.Equal(-1, player.GuideId);
+            Assert.Equal(2, player.JobLevel[0]);
+        });
+    }
+}
