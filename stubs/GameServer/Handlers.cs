@@ -36,7 +36,7 @@ namespace GameServer
             m_httpHandlers[(int)MsgType.UserDetailInfo] = DetailInfo;
             m_httpHandlers[(int)MsgType.HonorList] = (s, a) => HonorList(ByRole(a) ?? s);
             m_httpHandlers[(int)MsgType.CheckSeason] = CheckSeason;
-            m_httpHandlers[(int)MsgType.RetLastLoginGSInfo] = (s, a) => new RetLastLoginGSInfo();
+            m_httpHandlers[(int)MsgType.RetLastLoginGSInfo] = LastLogin;
             RegisterLobby();
         }
 
@@ -45,13 +45,15 @@ namespace GameServer
         {
             string account;
             args.TryGetValue("a", out account);
-            Session s;
-            if (string.IsNullOrEmpty(account) || !m_accounts.TryGetValue(account, out s))
+            Session s = null;
+            bool created = string.IsNullOrEmpty(account) || !m_accounts.TryGetValue(account, out s);
+            if (created)
             {
                 ulong id = m_nextRoleId++;
                 s = new Session { RoleId = id, Account = string.IsNullOrEmpty(account) ? "guest" + id : account, Password = "pw" + id };
                 s.NewAccount = "球员" + id;
                 s.GuideId = GuideDone ? NewGuideMgr.NewGuideMark_Finish : 0;
+                s.Finished = GuideDone ? TeamOpenMatches : 0;
                 s.Season = SeasonAt(Now);
                 m_accounts[s.Account] = s;
             }
@@ -60,7 +62,7 @@ namespace GameServer
             m_sessions[s.Key] = s;
             RetLoginMsg msg = new RetLoginMsg
             {
-                Account = s.Account, Id = s.RoleId, IsNewbie = false, Password = s.Password, Key = s.Key,
+                Account = s.Account, Id = s.RoleId, IsNewbie = created, Password = s.Password, Key = s.Key,
                 guideId = s.GuideId, NewAccount = s.NewAccount, server_time = Now, season_end_info = EndSeason(s, Now)
             };
             for (int pos = 1; pos <= 3; pos++)
@@ -68,6 +70,27 @@ namespace GameServer
                 msg.Players.Add(new RetLoginMsg.m_role_data_item { pos = pos, level = s.JobLevel[pos - 1] });
             }
             return msg;
+        }
+
+        /// <summary>The match the player is in while it runs (null when it has ended or, a tutorial, been left).</summary>
+        private Match Running(Session s)
+        {
+            return s.Playing != null && m_playing.Contains(s.Playing) ? s.Playing : null;
+        }
+
+        /// <summary>RetLastLoginGSInfo: flag 1 and where to go back to while the player's match runs; else flag 0.</summary>
+        private object LastLogin(Session s, Dictionary<string, string> args)
+        {
+            Match m = Running(s);
+            if (m == null || m.Tutorial != 0)
+            {
+                return new RetLastLoginGSInfo();
+            }
+            return new RetLastLoginGSInfo
+            {
+                user_id = s.RoleId, flag = 1, job = m.Users[Array.IndexOf(m.Humans, s)].job, addr = "127.0.0.1:" + MatchPort,
+                game_mode = m.Team != null ? GameMode.Team3v3 : GameMode.Free3v3, team_id = m.Team != null ? m.Team.Id : 0, scene_id = SceneId
+            };
         }
 
         private Session ByRole(Dictionary<string, string> args)

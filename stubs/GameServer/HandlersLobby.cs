@@ -20,7 +20,11 @@ namespace GameServer
         public readonly Dictionary<ulong, int> Follows = new Dictionary<ulong, int>();
         public readonly List<ulong> Blacks = new List<ulong>();
         public readonly Dictionary<ulong, string> NoteNames = new Dictionary<ulong, string>();
-        public uint State { get { return Gateway != null ? 1u : 0u; } }
+        /// <summary>The state codes of RelationItem: 0 offline, 1 online, 2 in a match, 3 in a team match, 4 in a team room.</summary>
+        public uint State
+        {
+            get { return Gateway == null ? 0u : Playing != null && Match != null ? (Playing.Team != null ? 3u : 2u) : Team != null ? 4u : 1u; }
+        }
     }
 
     /// <summary>One finished match: its players (player_id order) and their statistics.</summary>
@@ -316,7 +320,7 @@ namespace GameServer
             {
                 return new RetErrorMsg { RetCode = ErrNoPlayer };
             }
-            DateTime today = DateTime.Today;
+            DateTimeOffset today = Today;
             int week = Unix(today.AddDays(-(((int)today.DayOfWeek + 6) % 7)));
             return new m_view_role_statistic_toc
             {
@@ -325,15 +329,25 @@ namespace GameServer
             };
         }
 
-        private static int Unix(DateTime local)
+        private static int Unix(DateTimeOffset time)
         {
-            return (int)new DateTimeOffset(local).ToUnixTimeSeconds();
+            return (int)time.ToUnixTimeSeconds();
+        }
+
+        /// <summary>The start of the day of Now on the client's clock (UTC+8).</summary>
+        private DateTimeOffset Today
+        {
+            get
+            {
+                DateTimeOffset now = DateTimeOffset.FromUnixTimeSeconds(Now).ToOffset(TimeSpan.FromHours(8));
+                return new DateTimeOffset(now.Date, now.Offset);
+            }
         }
 
         /// <summary>Start of the rank lists' period t: 1 today, 2 this month, 3 (or else) all time.</summary>
-        private static int Since(uint t)
+        private int Since(uint t)
         {
-            DateTime today = DateTime.Today;
+            DateTimeOffset today = Today;
             return t == 1 ? Unix(today) : t == 2 ? Unix(today.AddDays(1 - today.Day)) : 0;
         }
 
@@ -425,16 +439,18 @@ namespace GameServer
             return msg;
         }
 
-        /// <summary>Division rank: by cup level, then stars (t 3, the last season, is this one: there is one season).</summary>
+        /// <summary>Division rank: by cup level, then stars; t 3 by the cup each player ended the last season with.</summary>
         private object LevelRank(Session self, Dictionary<string, string> args)
         {
             RetGLevelRankList msg = new RetGLevelRankList();
-            foreach (Session s in m_accounts.Values.OrderByDescending(p => p.CupLevel).ThenByDescending(p => p.CupStars))
+            uint last = SeasonAt(Now) - 1;
+            var rows = m_accounts.Values.Select(s => new { s, cup = Cup(s, UInt(args, "t") == 3 ? last : s.Season) }).Where(r => r.cup != null);
+            foreach (var r in rows.OrderByDescending(r => r.cup.Level).ThenByDescending(r => r.cup.Scores))
             {
                 msg.Players.Add(new RetGLevelRankList.LevelUser
                 {
-                    Id = s.RoleId, Rank = (uint)msg.Players.Count + 1, Account = s.NewAccount, Icon = s.Icon, Sex = s.Sex,
-                    Location = s.Location, Level = s.CupLevel, Stars = s.CupStars
+                    Id = r.s.RoleId, Rank = (uint)msg.Players.Count + 1, Account = r.s.NewAccount, Icon = r.s.Icon, Sex = r.s.Sex,
+                    Location = r.s.Location, Level = r.cup.Level, Stars = r.cup.Scores
                 });
             }
             return msg;

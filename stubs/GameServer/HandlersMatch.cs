@@ -44,7 +44,7 @@ namespace GameServer
         public const int PlayersPerSide = 3, CountDownSeconds = 3, SyncMs = 100, GoalPauseMs = 3000;
         /// <summary>Length of a match (a test may shorten it).</summary>
         public int MatchSeconds = 60;
-        /// <summary>New players start with the guide done (a test may set it); by default they take it.</summary>
+        /// <summary>New players start with the guide done and team games open (a test may set it); by default they take the guide.</summary>
         public bool GuideDone;
         /// <summary>The dribbling stage's marker (x, z; NewGuideCoordConfig Coord_2) and the guide's reward.</summary>
         private const float MarkerX = 4f, MarkerZ = 0f;
@@ -173,6 +173,11 @@ namespace GameServer
                     c.Send((int)MsgType.Login, new m_login_toc { reason = 58 });
                     return;
                 }
+            }
+            else if (Running(s) != null && s.Playing.Team == null && s.Playing.Tutorial == 0 && m.game_mode != GameMode.Tutorial)
+            {
+                // Back (after a restart) into the single match that still runs for the player.
+                match = s.Playing;
             }
             else
             {
@@ -468,6 +473,7 @@ namespace GameServer
                 {
                     s.CupStars = result == 1 ? s.CupStars + 1 : s.CupStars - 1;
                 }
+                s.Finished++;
                 bool connected = s.Playing == m && s.Match != null;
                 if (s.Playing == m)
                 {
@@ -489,6 +495,10 @@ namespace GameServer
                     msg.statistic_list.Add(row);
                 }
                 s.Match.Send((int)MsgType.MatchEnd, msg);
+                if (s.Finished == TeamOpenMatches)
+                {
+                    s.Match.Send((int)MsgType.m_unlock_function, new m_unlock_function_toc { func_id = UFType.Unlock_Newbie });
+                }
             }
         }
     }

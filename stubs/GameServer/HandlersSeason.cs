@@ -3,6 +3,7 @@
 // cup goes to the player's honours.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using message;
 
 namespace GameServer
@@ -57,7 +58,14 @@ namespace GameServer
             return info == null ? null : new m_check_season_toc { season_end_info = info };
         }
 
-        private static m_honor_list_toc HonorList(Session s)
+        /// <summary>The cup of the player's season, or the one they ended an earlier season with (null if none is kept).</summary>
+        private static m_honor_list_toc.HonorUser Cup(Session s, uint season)
+        {
+            return s.Season == season ? new m_honor_list_toc.HonorUser { Season = season, Level = s.CupLevel, Scores = s.CupStars }
+                : s.Honors.FirstOrDefault(h => h.Season == season);
+        }
+
+                private static m_honor_list_toc HonorList(Session s)
         {
             m_honor_list_toc msg = new m_honor_list_toc();
             msg.Honors.AddRange(s.Honors);

@@ -20,12 +20,14 @@ namespace GameServer
     public partial class Session
     {
         public Team Team;
+        /// <summary>Normal matches finished (tutorials don't count); team games open at TeamOpenMatches.</summary>
+        public int Finished;
     }
 
     public partial class Server
     {
         public const uint ErrNoTeam = 20, ErrTeamFull = 21, ErrNotInTeam = 22;
-        public const int SceneId = 1;
+        public const int SceneId = 1, TeamOpenMatches = 3;
 
         private readonly Dictionary<uint, Team> m_teams = new Dictionary<uint, Team>();
         private uint m_nextTeamId = 1;
@@ -111,9 +113,23 @@ namespace GameServer
             return Array.FindIndex(t.Slots, x => x.user_id == roleId);
         }
 
+        /// <summary>Team games open after TeamOpenMatches finished matches: before, reason 66 - n (the client's n/3 tip).</summary>
+        private bool TeamLocked(Session s)
+        {
+            if (s.Finished < TeamOpenMatches)
+            {
+                Send(s, MsgType.m_team_join, new m_team_join_toc { reason = 66 - s.Finished });
+            }
+            return s.Finished < TeamOpenMatches;
+        }
+
         /// <summary>Join: a player not in a team creates one and leads it, with AI fillers of the other positions.</summary>
         private void TeamJoin(Session s, m_team_join_tos m)
         {
+            if (TeamLocked(s))
+            {
+                return;
+            }
             if (s.Team == null)
             {
                 Team t = new Team { Id = m_nextTeamId++, Leader = s.RoleId };
@@ -178,6 +194,10 @@ namespace GameServer
                 {
                     Send(inviter, MsgType.m_team_reject, new m_team_reject_toc { new_account = s.NewAccount });
                 }
+                return;
+            }
+            if (TeamLocked(s))
+            {
                 return;
             }
             Team t;

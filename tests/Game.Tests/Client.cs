@@ -6,16 +6,24 @@ using System.Threading.Tasks;
 
 /// <summary>
 /// Runs the client as a user does: the host program, typed commands on its input, what it shows
-/// on its output. Each client has its own PlayerPrefs folder, so it logs in as a new player.
+/// on its output. Each client has its own PlayerPrefs folder, so it logs in as a new player (unless
+/// started again with the folder of one before).
 /// </summary>
 public sealed class Client
 {
     private readonly Process m_process;
     private readonly Task<string> m_output;
+    private readonly string m_prefs;
 
     /// <summary>Starts a client that runs the commands, then quits; several can run at once.</summary>
-    public Client(params string[] commands)
+    public Client(params string[] commands) : this(null, commands)
     {
+    }
+
+    /// <summary>Starts a client again with the PlayerPrefs folder of one that has quit (null: a new folder).</summary>
+    public Client(Client before, params string[] commands)
+    {
+        m_prefs = before != null ? before.m_prefs : Path.Combine(Path.GetTempPath(), "client-" + Guid.NewGuid().ToString("N"));
         string dir = AppContext.BaseDirectory;
         ProcessStartInfo start = new ProcessStartInfo("dotnet", "\"" + Path.Combine(dir, "Host.dll") + "\"")
         {
@@ -24,7 +32,7 @@ public sealed class Client
             RedirectStandardError = true,
             WorkingDirectory = dir
         };
-        start.Environment["UNITY_PERSISTENT_PATH"] = Path.Combine(Path.GetTempPath(), "client-" + Guid.NewGuid().ToString("N"));
+        start.Environment["UNITY_PERSISTENT_PATH"] = m_prefs;
         m_process = Process.Start(start);
         m_process.ErrorDataReceived += (s, e) => { };
         m_process.BeginErrorReadLine();
