@@ -119,10 +119,7 @@ private CupUpgradeUINode ui;
 	protected override void OnOpen ()
 	{
 		base.OnOpen ();
-		// Without data RefreshUI's close ran at awake, before the window was registered: close it now.
-		if(toc == null)
-			Singleton<UIManager>.Instance.CloseUI<UICupUpgrade>();
-		else if(playTween !=null)
+		if(playTween !=null)
 		{
 			// resetOnPlay restarts the opening tween from its start each time the screen is opened
 			// again.

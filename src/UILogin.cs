@@ -98,9 +98,6 @@ public class UILogin : BaseUI {
         }
         Debuger.Log("UILogin:  OnOpen " + Singleton<GameData>.Instance.ReLogin , LogColor.gray);
         Singleton<GameData>.Instance.isTeamMatch = false;
-        // Remembers the name shown on open. OnStartGameClick puts it back when the edited name is
-        // rejected.
-        this.old_nickName = this.node.Input_UserName.value;
         // ReLogin is cleared before SDKLogin is called, so a reopen during sign-in does not start
         // a second sign-in.
         if (Singleton<GameData>.Instance.ReLogin)
@@ -113,6 +110,9 @@ public class UILogin : BaseUI {
         P2PWorkUpdate.instance.Init();
         MicPhoneCenter.instance.DegisterMic();
         this.UpdateUI();
+        // Remembers the name shown on open. OnStartGameClick puts it back when the edited name is
+        // rejected.
+        this.old_nickName = this.node.Input_UserName.value;
         // Follower stats are requested only while connected. Otherwise the alert keeps whatever
         // state it had.
         if (EvveMex.TSingleton<GWNetManager>.Instance.IsConnected)
