@@ -101,14 +101,20 @@ public class UIMatchEnd : BaseUI
     private void OnEndOKClick(BaseUIButton btn)
     {
         AudioManager.Instance.PlaySoundOnce("ui_endok", 1f);
+        // The tutorial's end leaves no cup data (UINewGuide clears it): no cup screen then.
+        if (Singleton<GameData>.Instance.MatchEndCupInfo != null)
+            UICupUpgrade.ShowUpgrade(OnCupShown);
+        else
+            OnCupShown();
+    }
+
+    private void OnCupShown()
+    {
         // Only a level-up (SetUserJobUpLevel) leaves data for the attribute screen.
-        UICupUpgrade.ShowUpgrade(() =>
-        {
-            if (Singleton<GameData>.Instance.RoleUpgredeAttr != null)
-                UIRoleAttrUpgrade.ShowUpgrade(OnUpgradeShown);
-            else
-                OnUpgradeShown();
-        });
+        if (Singleton<GameData>.Instance.RoleUpgredeAttr != null)
+            UIRoleAttrUpgrade.ShowUpgrade(OnUpgradeShown);
+        else
+            OnUpgradeShown();
     }
 
     private void OnUpgradeShown()
