@@ -1,0 +1,106 @@
+using System;
+using ProtoBuf;
+
+namespace message
+{
+  /// <summary>
+  /// One of the player's matches; MatchResult 1 win, 2 loss, 3 draw; Scores in hundredths.
+  /// </summary>
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"MsgMatchRecord")]
+  public class MsgMatchRecord : IExtensible
+  {
+    private int _Id = default(int);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"Id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int Id
+    {
+      get { return _Id; }
+      set { _Id = value; }
+    }
+
+    private string _NickName = "";
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"NickName", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string NickName
+    {
+      get { return _NickName; }
+      set { _NickName = value; }
+    }
+
+    private int _Job = default(int);
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"Job", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int Job
+    {
+      get { return _Job; }
+      set { _Job = value; }
+    }
+
+    private int _MatchResult = default(int);
+    [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"MatchResult", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int MatchResult
+    {
+      get { return _MatchResult; }
+      set { _MatchResult = value; }
+    }
+
+    private int _Goals = default(int);
+    [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"Goals", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int Goals
+    {
+      get { return _Goals; }
+      set { _Goals = value; }
+    }
+
+    private int _Assists = default(int);
+    [global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"Assists", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int Assists
+    {
+      get { return _Assists; }
+      set { _Assists = value; }
+    }
+
+    private int _Intercept = default(int);
+    [global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"Intercept", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int Intercept
+    {
+      get { return _Intercept; }
+      set { _Intercept = value; }
+    }
+
+    private int _Steals = default(int);
+    [global::ProtoBuf.ProtoMember(8, IsRequired = false, Name=@"Steals", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int Steals
+    {
+      get { return _Steals; }
+      set { _Steals = value; }
+    }
+
+    private int _Scores = default(int);
+    [global::ProtoBuf.ProtoMember(9, IsRequired = false, Name=@"Scores", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int Scores
+    {
+      get { return _Scores; }
+      set { _Scores = value; }
+    }
+
+    private bool _IsMvp = default(bool);
+    [global::ProtoBuf.ProtoMember(10, IsRequired = false, Name=@"IsMvp", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(default(bool))]
+    public bool IsMvp
+    {
+      get { return _IsMvp; }
+      set { _IsMvp = value; }
+    }
+
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+}

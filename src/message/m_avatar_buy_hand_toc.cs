@@ -1,0 +1,31 @@
+using System;
+using ProtoBuf;
+
+namespace message
+{
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"m_avatar_buy_hand_toc")]
+  public class m_avatar_buy_hand_toc : IExtensible
+  {
+    private int _hand_id = default(int);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"hand_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int hand_id
+    {
+      get { return _hand_id; }
+      set { _hand_id = value; }
+    }
+
+    private p_avatar_hand_in_bag _hand_info = null;
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"hand_info", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(null)]
+    public p_avatar_hand_in_bag hand_info
+    {
+      get { return _hand_info; }
+      set { _hand_info = value; }
+    }
+
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+}
