@@ -6,16 +6,28 @@ using System.Threading.Tasks;
 
 /// <summary>
 /// Runs the client as a user does: the host program, typed commands on its input, what it shows
-/// on its output. Each client has its own PlayerPrefs folder, so it logs in as a new player.
+/// on its output. Each client has its own PlayerPrefs folder, so it logs in as a new player,
+/// unless it is started again on an earlier client's folder.
 /// </summary>
 public sealed class Client
 {
     private readonly Process m_process;
     private readonly Task<string> m_output;
+    private readonly string m_folder;
 
     /// <summary>Starts a client that runs the commands, then quits; several can run at once.</summary>
-    public Client(params string[] commands)
+    public Client(params string[] commands) : this(Path.Combine(Path.GetTempPath(), "client-" + Guid.NewGuid().ToString("N")), commands)
     {
+    }
+
+    /// <summary>Starts the client again on an earlier one's PlayerPrefs: it logs in as the same player.</summary>
+    public Client(Client earlier, params string[] commands) : this(earlier.m_folder, commands)
+    {
+    }
+
+    private Client(string folder, string[] commands)
+    {
+        m_folder = folder;
         string dir = AppContext.BaseDirectory;
         ProcessStartInfo start = new ProcessStartInfo("dotnet", "\"" + Path.Combine(dir, "Host.dll") + "\"")
         {
@@ -24,7 +36,7 @@ public sealed class Client
             RedirectStandardError = true,
             WorkingDirectory = dir
         };
-        start.Environment["UNITY_PERSISTENT_PATH"] = Path.Combine(Path.GetTempPath(), "client-" + Guid.NewGuid().ToString("N"));
+        start.Environment["UNITY_PERSISTENT_PATH"] = folder;
         m_process = Process.Start(start);
         m_process.ErrorDataReceived += (s, e) => { };
         m_process.BeginErrorReadLine();

@@ -1,18 +1,19 @@
 using System;
 using System.Linq;
-using System.Threading;
 using Xunit;
 
 [Collection("client")]
 public class CupTests
 {
-    /// <summary>Gives the one player (once logged in) a cup and its stars.</summary>
-    private static void SetCup(GameServer.Server server, uint level, uint stars)
+    /// <summary>A client that has logged in once; its player, with no client running, is given a cup and its stars.</summary>
+    private static Client PlayerWithCup(GameServer.Server server, uint level, uint stars)
     {
-        Assert.True(SpinWait.SpinUntil(() => server.Players.Any(), 5000));
+        Client first = new Client(Client.Login("0.3"));
+        first.Output();
         GameServer.Session player = server.Players.Single();
         player.CupLevel = level;
         player.CupStars = stars;
+        return first;
     }
 
     [Fact]
@@ -20,11 +21,9 @@ public class CupTests
     {
         Client.WithServer(server =>
         {
-            Client client = new Client(Client.Login("3", "click Button_User", "wait 1",
+            string shown = new Client(PlayerWithCup(server, 2, 1), Client.Login("1.5", "click Button_User", "wait 1",
                 "toggle Toggle_SecondPage", "wait 1", "click UI_UserCenterSecondPage/UI_CupShortInfo", "wait 0.5", "show",
-                "click Button_RightArrow", "click Button_Tip", "wait 0.5", "show"));
-            SetCup(server, 2, 1);
-            string shown = client.Output();
+                "click Button_RightArrow", "click Button_Tip", "wait 0.5", "show")).Output();
             string sketch = Client.After(shown, "UICupSketch(Clone)\n");
             string next = Client.After(sketch, "/Button_Tip\n");
 
@@ -39,16 +38,16 @@ public class CupTests
     [Fact]
     public void ASeasonEndingAtMidnightShowsLastAndNewCupAndGoesToTheHonours()
     {
-        // Seasons are months of UTC+8: the clock is set 8 s before this one ends.
-        DateTime now = DateTime.UtcNow.AddHours(8);
-        int offset = (int)(new DateTime(now.Year, now.Month, 1).AddMonths(1) - now).TotalSeconds - 8;
-        Client.WithServer(new GameServer.Server { ClockOffset = offset }, server =>
+        Client.WithServer(server =>
         {
+            Client first = PlayerWithCup(server, 3, 2);
+            // Seasons are months of UTC+8: the clock is set 8 s before this one ends.
+            DateTime now = DateTime.UtcNow.AddHours(8);
+            server.ClockOffset = (int)(new DateTime(now.Year, now.Month, 1).AddMonths(1) - now).TotalSeconds - 8;
             // Back on the lobby before midnight, which arms the check.
-            Client client = new Client(Client.Login("2", "click Button_Setting", "wait 0.5",
-                "click UISetting(Clone)/Button_Close", "wait 10", "show", "click Button_ContinueButton", "wait 0.5", "show",
+            Client client = new Client(first, Client.Login("2", "click Button_Setting", "wait 0.5",
+                "click UISetting(Clone)/Button_Close", "wait 9", "show", "click Button_ContinueButton", "wait 0.5", "show",
                 "click Button_ContinueButton", "wait 0.5", "click Button_User", "wait 1", "toggle Toggle_SecondPage", "wait 1", "show"));
-            SetCup(server, 3, 2);
             string[] screens = client.Output().Split("clicked UI Root/Camera/Anchor/UISeasonCountBox(Clone)/Button_ContinueButton");
 
             Assert.Contains("Label_TitleName \"上赛季成绩\"\n        Trans_Item_0\n          Texture_Icon_0\n          Label_CupName_0 \"奖杯3\"", screens[0]);

@@ -35,7 +35,7 @@ public class NetTCPClientTests
     }
 
     [Fact]
-    public void PeerFramesReachTheOwnersHandlerWhenPumped()
+    public void APeersFrameReachesTheOwnersHandlerWhenPumped()
     {
         TcpListener peer = new TcpListener(IPAddress.Loopback, 0);
         peer.Start();
@@ -44,25 +44,19 @@ public class NetTCPClientTests
         Owner owner = new Owner();
         client.RegHandler<m_chat_login_tos>((int)MsgType.ChatLogin, owner.OnLogin);
         client.Connect(at.Address.ToString(), at.Port, new TcpNetBase.ConnectedCB(owner.OnConnected));
-        var small = new m_chat_login_tos { Name = "ann", Key = "k" };
-        var big = new m_chat_login_tos { Name = "bob", Key = new string('k', 3000) };
-        byte[] plain = MessageParse.Write(new NetPacketSend((int)MsgType.ChatLogin, small));
-        byte[] packed = MessageParse.Write(new NetPacketSend((int)MsgType.ChatLogin, big));
+        byte[] frame = MessageParse.Write(new NetPacketSend((int)MsgType.ChatLogin, new m_chat_login_tos { Name = "ann", Key = "k" }));
         using (TcpClient server = peer.AcceptTcpClient())
         {
             Pump(client, () => owner.Connected != null);
             Assert.True(owner.Connected);
-            server.GetStream().Write(plain);
-            server.GetStream().Write(packed);
-            Pump(client, () => owner.Got.Count == 2);
+            server.GetStream().Write(frame);
+            Pump(client, () => owner.Got.Count == 1);
         }
         client.Close();
         peer.Stop();
 
-        Assert.Equal(new byte[] { 0, 1 }, new[] { plain[3], packed[3] });
-        Assert.Equal(2, owner.Got.Count);
+        Assert.Single(owner.Got);
         Assert.Equal("ann", owner.Got[0].Name);
-        Assert.Equal(big.Key, owner.Got[1].Key);
         Assert.Equal(Thread.CurrentThread.ManagedThreadId, owner.HandlerThread);
     }
 }

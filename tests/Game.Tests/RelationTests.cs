@@ -51,11 +51,8 @@ public class RelationTests
     {
         Client.WithServer(server =>
         {
-            Client me = new Client(Client.Login("2.5", "click Button_Relation", "wait 1",
-                "click Button_RightArrow", "click Grid_Item/Item_RelationItem(Clone)/Button_More#1",
-                "click Grid_Item/Item_RelationItem(Clone)/Button_UnFollow#1", "wait 0.3", "click UIMessageBox(Clone)/Button_SureButton",
-                "wait 1", "show"));
-            Assert.True(SpinWait.SpinUntil(() => server.Players.Any(p => p.Gateway != null), 15000));
+            Client first = new Client(Client.Login("0.3"));
+            first.Output();
             GameServer.Session self = server.Players.Single();
             // Six more players (Login_1 alone makes one), all followed: five on the first page, one on the second.
             using (HttpClient http = new HttpClient())
@@ -70,7 +67,10 @@ public class RelationTests
             {
                 self.Follows[other.RoleId] = 0;
             }
-            string shown = me.Output();
+            string shown = new Client(first, Client.Login("1.5", "click Button_Relation", "wait 1",
+                "click Button_RightArrow", "click Grid_Item/Item_RelationItem(Clone)/Button_More#1",
+                "click Grid_Item/Item_RelationItem(Clone)/Button_UnFollow#1", "wait 0.3", "click UIMessageBox(Clone)/Button_SureButton",
+                "wait 1", "show")).Output();
 
             Assert.Equal(5, self.Follows.Count);
             string page = Client.AfterLast(shown, "Button_SureButton");
