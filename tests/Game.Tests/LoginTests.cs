@@ -5,7 +5,7 @@ using Xunit;
 public class LoginTests
 {
     [Fact]
-    public void ClosingTheNoticeLogsInAndKeepsGatewayAndChatUp()
+    public void ClosingTheNoticeLogsInKeepsGatewayAndChatUpAndAnEmptyNameKeepsTheShownOne()
     {
         Client.WithServer(server =>
         {
