@@ -22,7 +22,7 @@ namespace GameServer
 
         private static readonly p_avatar_shop Shop = NewShop();
         /// <summary>The position (1 FW, 2 MF, 3 DF) each body on sale is for; bodies 1-3 are a new player's.</summary>
-        private static readonly Dictionary<int, int> BodyJob = new Dictionary<int, int> { { 1, 1 }, { 2, 2 }, { 3, 3 }, { 4, 1 } };
+        private static readonly Dictionary<int, int> BodyJob = new Dictionary<int, int> { { 1, 1 }, { 2, 2 }, { 3, 3 }, { 4, 1 }, { 5, 2 } };
         /// <summary>Backpack id to the material it is made of and how many.</summary>
         private static readonly Dictionary<int, int[]> BackpackRecipe = new Dictionary<int, int[]> { { 1, new[] { 1, 1 } } };
         /// <summary>Suit id to the materials (id, count, ...) of each stage: making it, then each level up (AvatarConfig part groups).</summary>
@@ -37,6 +37,7 @@ namespace GameServer
             shop.body_list.Add(new p_avatar_body_on_sell { id = 2, money_type = MoneyType.Euro, price = 200 });
             shop.body_list.Add(new p_avatar_body_on_sell { id = 3, money_type = MoneyType.Euro, price = 300 });
             shop.body_list.Add(new p_avatar_body_on_sell { id = 4, money_type = MoneyType.Euro, price = 400 });
+            shop.body_list.Add(new p_avatar_body_on_sell { id = 5, money_type = MoneyType.Euro, price = 2000 });
             shop.suit_list.Add(new p_avatar_suit_on_sell { id = StartSuit });
             shop.suit_list.Add(new p_avatar_suit_on_sell { id = 2 });
             shop.hand_list.Add(new p_avatar_hand_on_sell { id = 1, money_type = MoneyType.Euro, price = 50 });

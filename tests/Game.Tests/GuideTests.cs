@@ -29,7 +29,7 @@ public class GuideTests
 
             Assert.Contains("UIMatch(Clone)", screens[1]);
             Assert.Contains("UINewGuide(Clone)\n        GameObj_Root\n        GameObj_Instruction", screens[1]);
-            Assert.Contains("Label_GirlContent \"[000000FF]欢迎来到[f75d00]《小小足球》[-]！我来教你踢球。[-]\"", screens[2]);
+            Assert.Contains("Label_GirlContent \"[000000FF]欢迎来到训练场！我来教你[f75d00]射门[-]和[f75d00]传球[-]。[-]\"", screens[2]);
             Assert.Contains("Label_Title \"训练开始\"", screens[2]);
             Assert.Contains("Label_BoardContent \"[000000FF]很好，你学会移动了！[-]\"", screens[3]);
             Assert.Contains("Label_BoardContent \"[000000FF]漂亮的进球！[-]\"", screens[4]);
