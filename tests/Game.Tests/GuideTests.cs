@@ -10,7 +10,7 @@ public class GuideTests
     }
 
     [Fact]
-    public void ANewPlayersStartLeadsThroughTheTutorialsStagesToTheResultsAndTheGuideIsStoredAsDone()
+    public void ANewPlayersStartLeadsThroughTheTutorialsStagesToTheResultsAndTheSkillItsLevelUnlocksIsChosenAndKept()
     {
         Client.WithServer(server =>
         {
@@ -24,8 +24,10 @@ public class GuideTests
                 .Concat(new[] { "click Button_Button1", "wait 1", "show", "click Button_BoradMask", "wait 0.3", "click Button_CloseGril" })
                 .Concat(Hold(12)).Concat(new[] { "wait 0.3", "click Button_Button2", "wait 0.5", "click Button_BoradMask", "wait 0.3",
                 "click Button_Button2", "wait 0.5", "click Button_BoradMask", "wait 0.3", "show", "click Button_CloseGril", "wait 1", "show",
-                "click Button_EndOK", "wait 0.5", "click Button_Continue", "wait 1", "show" }).ToArray())).Split("UI Root\n");
-            GameServer.Session player = server.Players.Single();
+                "click Button_EndOK", "wait 0.5", "click Button_Continue", "wait 1", "show", "click Button_OKButton", "click Button_StartGame", "wait 1",
+                "show", "click Item_0_RoleChooseSkillItem/Button_Skill", "wait 0.5", "click Item_1_SkillRectItem/Button_Skill",
+                "click UIRoleSkillChoose(Clone)/Button_Close", "click Button_RightArrow", "wait 0.5", "click UIRoleChoose(Clone)/Button_Close", "wait 0.5",
+                "click Button_StartGame", "wait 1", "show", "click Button_LeftArrow", "wait 0.5", "show" }).ToArray())).Split("UI Root\n");
 
             Assert.Contains("UIMatch(Clone)", screens[1]);
             Assert.Contains("UINewGuide(Clone)\n        GameObj_Root\n        GameObj_Instruction", screens[1]);
@@ -41,8 +43,14 @@ public class GuideTests
             Assert.Contains("UILogin(Clone)", screens[8]);
             Assert.DoesNotContain("UIMatch", screens[8]);
             Assert.DoesNotContain("UINewGuide", screens[8]);
-            Assert.Equal(-1, player.GuideId);
-            Assert.Equal(2, player.JobLevel[0]);
+            // Level 2 unlocks the forward's second skill of the first slot; with the guide done, start leads to the
+            // role choice, where it is chosen, then the midfielder; both are kept on reopening.
+            Assert.Contains("Label_Title \"前锋技能解锁\"\n        Label_Name \"技能104\"", screens[8]);
+            Assert.Contains("Label_Level \"Lv.2\"", screens[9]);
+            Assert.Contains("Label_SkillName \"技能101\"", screens[9]);
+            Assert.Contains("Label_LockDes \"Lv.3解锁\"", screens[9]);
+            Assert.Contains("Label_SkillName \"技能201\"", screens[10]);
+            Assert.Contains("Label_SkillName \"技能104\"", screens[11]);
         });
     }
 }

@@ -20,7 +20,8 @@ public class ShopTests
                 "click Button_RightArrow", "click Button_LeftArrow", "click UI_AvatarSuitPage/Button_ToEquip", "wait 0.5",
                 "toggle Toggle_Hands", "wait 0.3", "click Item_AvatarHandsItem(Clone)/Button_ToBuy", "wait 0.5", "click Item_AvatarHandsItem(Clone)/Button_ToEquip", "wait 0.5",
                 "toggle Toggle_Backpack", "wait 0.3", "click Item_AvatarBackpackItem(Clone)/Button_Item", "wait 0.5", "click Item_AvatarBackpackItem(Clone)/Button_ToEquip", "wait 0.5",
-                "toggle Toggle_Suilt", "wait 0.3", "show"));
+                "toggle Toggle_Suilt", "wait 0.3", "show", "click Button_Material", "wait 0.5", "show", "click UIShop(Clone)/Button_Close", "wait 0.5",
+                "click Button_User", "wait 1", "click UIUserCenter(Clone)/Button_Close", "wait 0.5", "click Button_ChangeSuit", "wait 1", "show"));
             string[] screens = shown.Split("/Toggle_Equipment");
             GameServer.Session player = server.Players.Single();
             m_role_avatar forward = player.Bag.avatar_f;
@@ -30,9 +31,13 @@ public class ShopTests
             Assert.Contains("Label_LevelState \"二阶形态\"", screens[1]);
             Assert.Contains("GameObj_FullLevelTip", screens[1]);
             Assert.Equal(new[] { 4, 2, 1, 1, 1 }, new[] { forward.body, forward.suit, forward.suit_level, forward.equipment_on_hand, forward.equipment_on_back });
-            // Make 1x2 + 2x1, combine 1x2 + 2x1 into 3, level up 1x2 + 3x1, backpack 1x1.
-            Assert.Equal(new[] { 2, 1, 0 }, player.Bag.material_list.Select(m => m.remaining));
-            Assert.Equal(550u, player.Euro);
+            // Make 1x2 + 2x1, combine 1x2 + 2x1 into 3, level up 1x2 + 3x1, backpack 1x1: of 9 and 3, 2 and 1 are left and 3 is used up.
+            string materials = Client.Between(shown, "/Button_Material", "UIShop(Clone)/Button_Close");
+            Assert.Contains("Label_Name \"布料\"\n            Label_Number \"2\"", materials);
+            Assert.Contains("Label_Name \"丝线\"\n            Label_Number \"1\"", materials);
+            Assert.Equal(2, materials.Split("Item_MaterialPackItem(Clone)").Length - 1);
+            // The hand's price shows once the player's details are fetched again.
+            Assert.Contains("Label_Euro \"550\"", Client.AfterLast(shown, "/Button_ChangeSuit"));
         });
     }
 }
