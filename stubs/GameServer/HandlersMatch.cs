@@ -1,8 +1,11 @@
 // Stand-in for the game's servers: the match server. A match is three a side: the logged-in
-// player (or the team's players) with AI fillers against three AI players. It keeps time, moves
-// the players by their input (the AI players stand), lets the ball be carried, taken from an AI
-// player and kicked at goal, and at full time sends each player the result, then stores it. No
-// physics beyond that. A tutorial match (the new-player guide) has no time limit; it tells the player
+// player (or the team's players) with AI fillers against three AI players. It keeps time (a team
+// match's kick-off waits for its players' logins; half time pauses play), moves the players by their
+// input (the AI players stand), lets the ball be carried, taken from an AI player, passed to the
+// nearest team mate and kicked at goal, tells each change of the ball's holder, bannering a goal's
+// scorer and score, and at full time sends each player the result, then stores it. No physics beyond
+// that. Voice: it hands out an address and room, lets one player of a match speak at a time and tells
+// the others who speaks; the audio itself goes through the client's voice device, not through here. A tutorial match (the new-player guide) has no time limit; it tells the player
 // each step done of its stage and starts the stage again when an opponent gets the ball.
 using System;
 using System.Collections.Generic;
@@ -26,8 +29,14 @@ namespace GameServer
         /// <summary>Milliseconds: before kick-off, of a goal's pause, and of play.</summary>
         public int CountDown, GoalPause, Clock;
         public bool Paused;
-        public readonly int[] Shoots = new int[2], Possession = new int[2];
+        public readonly int[] Shoots = new int[2], Possession = new int[2], Passes = new int[2];
         public Team Team;
+        /// <summary>The passer of the ball's last pass (an assist if the receiver scores), and whether half time was held.</summary>
+        public int Passer = -1;
+        public bool HalfTime;
+        /// <summary>The player speaking on the voice channel (player_id, -1 none) and when his time ends.</summary>
+        public int Speaker = -1;
+        public DateTime SpeakEnd;
         /// <summary>A tutorial's stage (GameModeDetail; 0 for a match) and the steps done in it.</summary>
         public int Tutorial, TutorialStep;
     }
@@ -37,11 +46,13 @@ namespace GameServer
         public Match Playing;
         /// <summary>The new-player guide: 0 not done, 3 (NewGuideType.TutorialPass1) past dribbling, -1 done.</summary>
         public int GuideId;
+        /// <summary>A pause the player asked for; it holds into the player's next tutorial match until he resumes.</summary>
+        public bool Paused;
     }
 
     public partial class Server
     {
-        public const int PlayersPerSide = 3, CountDownSeconds = 3, SyncMs = 100, GoalPauseMs = 3000;
+        public const int PlayersPerSide = 3, CountDownSeconds = 3, SyncMs = 100, GoalPauseMs = 3000, SpeakSeconds = 5, PassKey = 3;
         /// <summary>Length of a match (a test may shorten it).</summary>
         public int MatchSeconds = 60;
         /// <summary>New players start with the guide done (a test may set it); by default they take it.</summary>
@@ -73,6 +84,7 @@ namespace GameServer
             });
             On<m_pause_game_tos>(c, d, MsgType.PauseGame, (s, m) =>
             {
+                s.Paused = m.yes;
                 if (s.Playing != null)
                 {
                     s.Playing.Paused = m.yes;
@@ -81,7 +93,7 @@ namespace GameServer
             On<m_user_gestureinput_tos>(c, d, MsgType.m_user_gestureinput, (s, m) => { });
             On<m_userinput_charging_finished_tos>(c, d, MsgType.m_userinput_charging_finished, (s, m) => { });
             On<m_set_match_mode_tos>(c, d, MsgType.m_set_match_mode, (s, m) => { });
-            On<ReqToSpeak>(c, d, MsgType.ToSpeak, (s, m) => c.Send((int)MsgType.ToSpeak, new RetToSpeak { RetCode = ErrNotHandled }));
+            On<ReqToSpeak>(c, d, MsgType.ToSpeak, ToSpeak);
         }
 
         private static int JobOf(SelectRole role)
@@ -146,7 +158,22 @@ namespace GameServer
                 m.Users[i].player_pos = new p_vector3_int { x = Cm(m.X[i]), y = Cm(m.Z[i]) };
             }
             m.BallX = m.BallZ = m.BallVx = m.BallVz = 0f;
-            m.Holder = m.LastTouch = -1;
+            SetHolder(m, -1);
+            m.LastTouch = m.Passer = -1;
+        }
+
+        /// <summary>The ball to a new holder (-1 none), told to the players as the client reads a change of holder.</summary>
+        private static void SetHolder(Match m, int holder)
+        {
+            if (holder >= 0)
+            {
+                m.Passer = -1;
+            }
+            if (m.Holder != holder)
+            {
+                m.Holder = holder;
+                Broadcast(m, MsgType.TriggeringEvent, new m_triggering_event_toc { event_id = TriggerEventId.Dribble, start_id = holder });
+            }
         }
 
         private static int Cm(float metres)
@@ -180,6 +207,7 @@ namespace GameServer
                 match = NewMatch(null, new[] { s, null, null }, new[] { m.name, null, null },
                     new[] { job }.Concat(new[] { 1, 2, 3 }.Where(j => j != job)).ToArray());
                 match.Tutorial = m.game_mode == GameMode.Tutorial ? (int)m.game_mode_detail : 0;
+                match.Paused = match.Tutorial != 0 && s.Paused;
             }
             c.Session = s;
             s.Match = c;
@@ -196,9 +224,29 @@ namespace GameServer
             }
             reply.user_list.AddRange(match.Users);
             c.Send((int)MsgType.Login, reply);
+            c.Send((int)MsgType.RetVoiceInfo, new RetVoiceInfo { Address = "127.0.0.1:" + MatchPort, RoomId = (ulong)match.Id });
         }
 
-        /// <summary>Direction moves the player; a key press by the ball holder kicks the ball at the other side's goal.</summary>
+        /// <summary>The mic: the player speaks for SpeakSeconds unless another player of the match is speaking; all players are told who speaks.</summary>
+        private void ToSpeak(Session s, ReqToSpeak m)
+        {
+            Match match = s.Playing;
+            int i = match == null ? -1 : Array.IndexOf(match.Humans, s);
+            if (i < 0 || match.Speaker >= 0 && match.Speaker != i && DateTime.UtcNow < match.SpeakEnd)
+            {
+                s.Match.Send((int)MsgType.ToSpeak, new RetToSpeak { RetCode = ErrParam });
+                return;
+            }
+            match.Speaker = i;
+            match.SpeakEnd = DateTime.UtcNow.AddSeconds(SpeakSeconds);
+            s.Match.Send((int)MsgType.ToSpeak, new RetToSpeak { Time = SpeakSeconds });
+            Broadcast(match, MsgType.RetUseSpeak, new RetSpeakUser
+            {
+                Id = s.RoleId, player_id = (uint)i, NeedTm = SpeakSeconds, TotalTm = SpeakSeconds
+            });
+        }
+
+        /// <summary>Direction moves the player; the ball holder's pass key passes to the nearest team mate, another key kicks the ball at the other side's goal.</summary>
         private void UserInput(Session s, m_userinput_tos m)
         {
             Match match = s.Playing;
@@ -210,9 +258,19 @@ namespace GameServer
             float len = (float)Math.Sqrt(m.direction.x * m.direction.x + m.direction.y * m.direction.y);
             match.Dx[i] = len > 1f ? m.direction.x / len : m.direction.x;
             match.Dz[i] = len > 1f ? m.direction.y / len : m.direction.y;
-            if (match.Tutorial == (int)GameModeDetail.TutorialPassBase && m.key == 3 && m.key_state == KeyState.DOWN)
+            if (match.Tutorial == (int)GameModeDetail.TutorialPassBase && m.key == PassKey && m.key_state == KeyState.DOWN)
             {
                 Pass(match, i);
+            }
+            else if (m.key == PassKey && m.key_state == KeyState.DOWN && match.Holder == i)
+            {
+                int mate = Enumerable.Range(0, match.Users.Count).Where(j => j != i && Home(j) == Home(i))
+                    .OrderBy(j => Math.Abs(match.X[j] - match.X[i]) + Math.Abs(match.Z[j] - match.Z[i])).First();
+                Broadcast(match, MsgType.TriggeringEvent, new m_triggering_event_toc { event_id = TriggerEventId.Pass, start_id = i, end_id = mate });
+                SetHolder(match, mate);
+                match.LastTouch = mate;
+                match.Passer = i;
+                match.Passes[Home(i) ? 0 : 1]++;
             }
             else if (m.key != 0 && m.key_state == KeyState.DOWN && match.Holder == i)
             {
@@ -220,7 +278,8 @@ namespace GameServer
                 float dx = goalX - match.BallX, dz = -match.BallZ, d = (float)Math.Sqrt(dx * dx + dz * dz);
                 match.BallVx = dx / d * ShotSpeed;
                 match.BallVz = dz / d * ShotSpeed;
-                match.Holder = -1;
+                Broadcast(match, MsgType.TriggeringEvent, new m_triggering_event_toc { event_id = TriggerEventId.Shoot, start_id = i });
+                SetHolder(match, -1);
                 match.Shoots[Home(i) ? 0 : 1]++;
             }
         }
@@ -230,11 +289,13 @@ namespace GameServer
         {
             if (m.Holder == i && m.TutorialStep == 0)
             {
-                m.Holder = m.LastTouch = i + 1;
+                SetHolder(m, i + 1);
+                m.LastTouch = i + 1;
             }
             else if (m.Holder >= 0 && m.Holder != i && Home(m.Holder) == Home(i) && m.TutorialStep == 1)
             {
-                m.Holder = m.LastTouch = i;
+                SetHolder(m, i);
+                m.LastTouch = i;
                 m.Humans[i].GuideId = NewGuideMgr.NewGuideMark_Finish;
                 AddExp(m.Humans[i], m.Users[i].job, GuideRewardExp);
             }
@@ -269,7 +330,12 @@ namespace GameServer
             }
             if (m.CountDown > 0)
             {
-                m.CountDown -= SyncMs;
+                // A team match's kick-off counts down once all its players have logged in to it; at
+                // kick-off (and on from half time) the players are told who holds the ball (none at kick-off).
+                if (m.Humans.All(h => h == null || h.Playing == m) && (m.CountDown -= SyncMs) <= 0)
+                {
+                    Broadcast(m, MsgType.TriggeringEvent, new m_triggering_event_toc { event_id = TriggerEventId.Dribble, start_id = m.Holder });
+                }
                 return;
             }
             if (m.GoalPause > 0)
@@ -319,6 +385,12 @@ namespace GameServer
             {
                 End(m);
             }
+            else if (m.Clock >= MatchSeconds * 500 && m.Tutorial == 0 && !m.HalfTime)
+            {
+                m.HalfTime = true;
+                m.CountDown = CountDownSeconds * 1000;
+                Broadcast(m, MsgType.Midfielder, new m_midfielder_toc { count_down = CountDownSeconds });
+            }
         }
 
         /// <summary>The holder carries the ball; a human near an AI holder takes it; a loose ball rolls and is picked up.</summary>
@@ -331,7 +403,7 @@ namespace GameServer
                 if (taker >= 0)
                 {
                     m.Stats[taker].steals++;
-                    m.Holder = taker;
+                    SetHolder(m, taker);
                 }
                 double a = m.Angle[m.Holder] * Math.PI / 180.0;
                 m.BallX = m.X[m.Holder] + (float)Math.Sin(a) * 0.5f;
@@ -361,7 +433,7 @@ namespace GameServer
                 {
                     m.Stats[picker].intercept++;
                 }
-                m.Holder = picker;
+                SetHolder(m, picker);
                 m.BallVx = m.BallVz = 0f;
             }
         }
@@ -386,7 +458,7 @@ namespace GameServer
             return msg;
         }
 
-        /// <summary>A goal: the goal's cut scene, a pause, then kick-off again.</summary>
+        /// <summary>A goal: the goal's cut scene and (out of the guide) a banner of the scorer and the score, a pause, then kick-off again.</summary>
         private static void Goal(Match m, bool forHome)
         {
             int scorer = m.LastTouch;
@@ -394,6 +466,10 @@ namespace GameServer
             if (Home(scorer) == forHome)
             {
                 m.Stats[scorer].goals++;
+                if (m.Passer >= 0 && m.Passer != scorer && Home(m.Passer) == forHome)
+                {
+                    m.Stats[m.Passer].assists++;
+                }
             }
             m.GoalPause = GoalPauseMs;
             if (m.Tutorial == (int)GameModeDetail.TutorialDribble && m.TutorialStep == 1 && m.Humans[scorer] != null)
@@ -406,6 +482,13 @@ namespace GameServer
             {
                 time_out = GoalPauseMs / 1000, type = 1, teamid = forHome ? 0 : 1, playerid = scorer, another_playerid = -1
             });
+            if (m.Tutorial == 0)
+            {
+                Broadcast(m, MsgType.SystemBroadcast, new m_system_broadcast_toc
+                {
+                    content = string.Format("{0} 进球！比分 {1} : {2}", m.Users[scorer].name, m.HomeGoals, m.AwayGoals)
+                });
+            }
         }
 
         private static void AddExp(Session s, int job, int exp)
@@ -442,8 +525,8 @@ namespace GameServer
             }
             int mvp = m.Stats.OrderByDescending(r => r.scores).First().player_id;
             int possession = Math.Max(m.Possession[0] + m.Possession[1], 1);
-            m_team_statistic home = new m_team_statistic { shoots = m.Shoots[0], control_ball = m.Possession[0] * 100 / possession };
-            m_team_statistic away = new m_team_statistic { shoots = m.Shoots[1], control_ball = 100 - home.control_ball };
+            m_team_statistic home = new m_team_statistic { shoots = m.Shoots[0], pass_succ = m.Passes[0], control_ball = m.Possession[0] * 100 / possession };
+            m_team_statistic away = new m_team_statistic { shoots = m.Shoots[1], pass_succ = m.Passes[1], control_ball = 100 - home.control_ball };
             StoredMatch stored = new StoredMatch
             {
                 Id = m.Id, Time = Now, HomeGoals = m.HomeGoals, AwayGoals = m.AwayGoals, MvpId = mvp, Users = m.Users, Stats = m.Stats.ToList()
