@@ -324,10 +324,6 @@ namespace GameServer
                 m_playing.Remove(m);
                 return;
             }
-            if (m.Paused)
-            {
-                return;
-            }
             if (m.CountDown > 0)
             {
                 // A team match's kick-off counts down once all its players have logged in to it; at
@@ -336,6 +332,11 @@ namespace GameServer
                 {
                     Broadcast(m, MsgType.TriggeringEvent, new m_triggering_event_toc { event_id = TriggerEventId.Dribble, start_id = m.Holder });
                 }
+                return;
+            }
+            // A pause holds play, not the kick-off countdown, which the client counts on its own.
+            if (m.Paused)
+            {
                 return;
             }
             if (m.GoalPause > 0)

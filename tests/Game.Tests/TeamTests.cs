@@ -6,18 +6,23 @@ using Xunit;
 public class TeamTests
 {
     [Fact]
-    public void LeaderInvitesAFollowedPlayerWhoAcceptsAndBothReachTheTeamsMatch()
+    public void LeaderInvitesAFollowedPlayerWhoAcceptsAndBothPlayTheTeamsMatchWhereTheLeaderSpeaksAndScores()
     {
         Client.WithServer(new GameServer.Server { GuideDone = true }, server =>
         {
-            Client member = new Client(Client.Login("11", "show", "click Button_OK", "wait 2", "show", "wait 6"));
+            // The member looks at the match each second while the leader speaks and scores.
+            Client member = new Client(Client.Login("11", new[] { "show", "click Button_OK", "wait 2", "show", "wait 8.5" }
+                .Concat(Enumerable.Repeat(new[] { "show", "wait 1" }, 7).SelectMany(x => x)).ToArray()));
             Assert.True(SpinWait.SpinUntil(() => server.Players.Any(p => p.Gateway != null), 15000));
             string name = server.Players.Single().NewAccount;
-            // The leader follows the member by name, opens a team room and invites the followed players online.
-            Client leader = new Client(Client.Login("2", "click Button_Relation", "wait 0.5",
+            // The leader follows the member by name, opens a team room and invites the followed players online;
+            // in the match D runs the leader onto the ball, the mic button speaks and the first skill button shoots.
+            Client leader = new Client(Client.Login("2", new[] { "click Button_Relation", "wait 0.5",
                 "click Button_ToAttention", "wait 0.3", "type Input_UserName " + name, "click Button_SureButton", "wait 0.5",
                 "click Button_Close", "click Button_Team", "wait 1", "click Button_AddTeamUser", "wait 0.5", "show",
-                "toggle Toggle_AllCheck", "click Button_Invite", "wait 8", "show", "click Button_StartMatch", "wait 4"));
+                "toggle Toggle_AllCheck", "click Button_Invite", "wait 8", "show", "click Button_StartMatch", "wait 6.5" }
+                .Concat(Enumerable.Repeat(new[] { "key D", "wait 0.03" }, 30).SelectMany(x => x)).Concat(new[] {
+                "show", "click Button_Mic", "wait 0.5", "show", "click Button_Button1", "wait 2", "show" }).ToArray()));
             string led = leader.Output(), joined = member.Output();
             GameServer.Session[] players = server.Players.OrderBy(p => p.RoleId).ToArray();
 
@@ -28,9 +33,14 @@ public class TeamTests
                 Assert.Contains("Label_TeamName \"[aac8ff]" + players[1].NewAccount + "[-] 的队伍(2/3)\"", room);
                 Assert.Contains("Label_RoleNameNomark \"" + name + "\"", room);
             }
-            // Starting hands both over to the match flow: each logged in to the team's match on the match server.
-            Assert.NotNull(players[1].Team.Match);
-            Assert.All(players, p => Assert.Same(players[1].Team.Match, p.Playing));
+            // Starting hands both over to one match: each sees the other in it, the leader's voice and goal reach the member.
+            string seated = Client.AfterLast(joined, "Button_OK"), leaderNick = Client.Between(seated, "Input_NickName [input \"", "\"");
+            string memberNick = Client.Between(Client.After(seated, leaderNick + "\"]"), "Input_NickName [input \"", "\"");
+            Assert.Contains("Mame \"" + memberNick + "\"", Client.After(led, "UIMatch(Clone)"));
+            Assert.Contains("Label_Score \"1 : 0\"", Client.AfterLast(led, "clicked UI Root/Camera/Anchor/UIMatch(Clone)/Button_Button1"));
+            Assert.Contains("Mame \"" + leaderNick + "\"", Client.After(joined, "UIMatch(Clone)"));
+            Assert.Contains("Label_PlayMicName \"" + leaderNick + "\"", joined);
+            Assert.Contains("Label_Score \"1 : 0\"", Client.AfterLast(joined, "UI Root"));
         });
     }
 }
