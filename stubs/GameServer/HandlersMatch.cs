@@ -5,8 +5,9 @@
 // nearest team mate and kicked at goal, tells each change of the ball's holder, bannering a goal's
 // scorer and score, and at full time sends each player the result, then stores it. No physics beyond
 // that. Voice: it hands out an address and room, lets one player of a match speak at a time and tells
-// the others who speaks; the audio itself goes through the client's voice device, not through here. A tutorial match (the new-player guide) has no time limit; it tells the player
-// each step done of its stage and starts the stage again when an opponent gets the ball.
+// the others who speaks; the audio itself goes through the client's voice device, not through here.
+// A tutorial match (the new-player guide) has no time limit; it tells the player each step done of
+// its stage and starts the stage again when an opponent gets the ball.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -265,7 +266,7 @@ namespace GameServer
             else if (m.key == PassKey && m.key_state == KeyState.DOWN && match.Holder == i)
             {
                 int mate = Enumerable.Range(0, match.Users.Count).Where(j => j != i && Home(j) == Home(i))
-                    .OrderBy(j => Math.Abs(match.X[j] - match.X[i]) + Math.Abs(match.Z[j] - match.Z[i])).First();
+                    .OrderBy(j => (match.X[j] - match.X[i]) * (match.X[j] - match.X[i]) + (match.Z[j] - match.Z[i]) * (match.Z[j] - match.Z[i])).First();
                 Broadcast(match, MsgType.TriggeringEvent, new m_triggering_event_toc { event_id = TriggerEventId.Pass, start_id = i, end_id = mate });
                 SetHolder(match, mate);
                 match.LastTouch = mate;
