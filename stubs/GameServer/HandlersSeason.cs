@@ -65,7 +65,7 @@ namespace GameServer
                 : s.Honors.FirstOrDefault(h => h.Season == season);
         }
 
-                private static m_honor_list_toc HonorList(Session s)
+        private static m_honor_list_toc HonorList(Session s)
         {
             m_honor_list_toc msg = new m_honor_list_toc();
             msg.Honors.AddRange(s.Honors);

@@ -14,7 +14,7 @@ public class StandInStateTests
             string[] screens = new Client(first, Client.Login("2", "click Button_StartGame", "wait 0.5", "show", "wait 5", "show"))
                 .Output().Split("UI Root\n");
 
-            Assert.Contains("Trans_Contione\n        Label_Loading \"继续进入比赛中...\"", screens[1]);
+            Assert.Contains("Trans_Contione\n          Label_Loading \"继续进入比赛中...\"", screens[1]);
             Assert.Contains("UIMatch(Clone)", screens[2]);
             // The clock goes on from the first client's time: a new match would still be at its kick-off.
             Assert.True(string.CompareOrdinal(Client.Between(screens[2], "Label_Time \"", "\""), "00:05") > 0);
