@@ -9,7 +9,7 @@ public class StandInStateTests
     {
         Client.WithServer(new GameServer.Server { GuideDone = true }, server =>
         {
-            Client first = new Client(Client.Login("2", "click Button_StartGame", "wait 1", "click Button_EnterGame", "wait 8"));
+            Client first = new Client(Client.Login("2", "click Button_StartGame", "wait 1", "click Button_EnterGame", "wait 4"));
             first.Output();
             string[] screens = new Client(first, Client.Login("2", "click Button_StartGame", "wait 0.5", "show", "wait 5", "show"))
                 .Output().Split("UI Root\n");
