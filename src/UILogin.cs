@@ -241,11 +241,16 @@ public class UILogin : BaseUI {
 
         UpdateSeasonCount();
 
-        // The private chat panel is created only after a role id exists and only if it does not
-        // exist yet.
+        // The private and world chat panels are created only after a role id exists and only if
+        // they do not exist yet.
         if (!UIPrivateChatPanel.IsExist && Singleton<GameData>.Instance.RoleId != 0)
         {
             UIPrivateChatPanel.Instance.OnInitOpen();
+        }
+        if (!UIChatWorldPanel.IsExist && Singleton<GameData>.Instance.RoleId != 0)
+        {
+            UIChatWorldPanel.Instance.Init();
+            UIChatWorldPanel.Instance.RefreshUI();
         }
     }
 
