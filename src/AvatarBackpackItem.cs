@@ -26,8 +26,8 @@ public class AvatarBackpackItem : BaseUIItem
         ui.InitListen(transform);
         data = info;
         CanMake = false;
-        // Only the labels and icon are guarded against a missing config; the material count below
-        // reads config directly.
+        // Labels and icon are guarded against a missing config; the material count below falls
+        // back to zero with no progress.
         AvatarConfig.Backpack config = ConfigManager.GetBackpack(info.on_sell.id);
         string icon = string.Empty;
         if(config != null)
@@ -39,11 +39,11 @@ public class AvatarBackpackItem : BaseUIItem
 
         ui.Sprite_Icon.spriteName = icon;
 
-        int needMaterial = config.Materialcount;
+        int needMaterial = config != null ? config.Materialcount : 0;
         int haveNumber = Singleton<AvatarUtils>.Instance.HaveMaterialNumber(info.on_sell.id);
         // Ratio of owned to required materials, e.g. 3 of 5 gives 0.6; at or above 1 the row
         // becomes makeable.
-        float progress = (float)haveNumber / (float)needMaterial;
+        float progress = config != null ? (float)haveNumber / (float)needMaterial : 0f;
         ui.Slider_Progress.value = progress;
         ui.Label_Progress.text = haveNumber + "/" + needMaterial;
 
