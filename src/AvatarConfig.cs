@@ -285,9 +285,9 @@ public class AvatarConfig : BaseConfig
 			item.Price = int.Parse(ele.GetAttribute("Price"));
 			item.ExpiredTime = int.Parse(ele.GetAttribute("ExpiredTime"));
 			item.UsageExpiredTime = int.Parse(ele.GetAttribute("UsageExpiredTime"));
-			// float.Parse uses the current culture, so "1.5" may fail or read wrongly where the
-			// decimal mark is a comma.
-			item.Height = float.Parse(ele.GetAttribute("Height"));
+			// float.Parse uses the invariant culture, so "1.5" reads the same whatever the device
+			// locale.
+			item.Height = float.Parse(ele.GetAttribute("Height"), System.Globalization.CultureInfo.InvariantCulture);
 			item.JobLimit = int.Parse(ele.GetAttribute("JobLimit"));
 			item.Sex = int.Parse(ele.GetAttribute("Sex"));
 			item.AttributeBonus = (string)ele.GetAttribute("AttributeBonus");
