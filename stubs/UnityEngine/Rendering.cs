@@ -108,6 +108,8 @@ namespace UnityEngine
             this.width = width;
             this.height = height;
         }
+
+        public void Release() { }
     }
 
     public class RuntimeAnimatorController : Object
