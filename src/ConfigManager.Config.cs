@@ -463,7 +463,7 @@ public partial class ConfigManager
         }
         // beginCount must be above 0, so a block starting at index 0 always logs an error and
         // returns an empty name.
-        if (beginCount > 0 && endCountCount < nickNameList.Count)
+        if (beginCount > 0 && endCountCount <= nickNameList.Count)
         {
             // devCount is 0 when fewer than 8 names exist, and then this modulo throws
             // DivideByZeroException.
