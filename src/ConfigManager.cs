@@ -36,13 +36,18 @@ public partial class ConfigManager
         List<LocalVersion.ResInfo> resInfoList = ResmgrNative.Instance.verLocal.GetResInfoList("common/config");
         ResmgrNative.Instance.taskState.Clear();
 
+        currCount = 0;
         allCount = resInfoList.Count;
+        if (allCount == 0 && onFinishLoad != null)
+        {
+            onFinishLoad();
+        }
 
         //遍历所有config文件
         foreach (LocalVersion.ResInfo item in resInfoList)
         {
             // Only resources whose names contain ".res" are decoded; the others are counted in
-            // allCount but never raise currCount, so currCount can stay below allCount.
+            // allCount and raise currCount at once without being read.
             if (item.FileName.IndexOf(".res") != -1)
             {
                 //读取文件
@@ -74,8 +79,20 @@ public partial class ConfigManager
                         currCount++;
                         inStream.Close();
                         ms.Dispose();
+                        if (currCount == allCount && onFinishLoad != null)
+                        {
+                            onFinishLoad();
+                        }
                     }
                 );
+            }
+            else
+            {
+                currCount++;
+                if (currCount == allCount && onFinishLoad != null)
+                {
+                    onFinishLoad();
+                }
             }
         }
     }
