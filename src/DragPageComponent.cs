@@ -192,7 +192,7 @@ public class DragPageComponent : MonoBehaviour
 			Debuger.Log("---->>movePanel == null !!!!",LogColor.Red);
 			return;
 		}
-		int half = arrayItem.Count/2;
+		int half = this.CenterIndex;
 		for(int i=0;i<arrayItem.Count;i++)
 		{
 			if(arrayItem[i]==null)
@@ -203,7 +203,7 @@ public class DragPageComponent : MonoBehaviour
 
 			arrayItem[i].name = "Item_"+i;
 		}
-		// The list is rotated right by Count / 2 so that the original first item lands in the
+		// The list is rotated right by CenterIndex so that the original first item lands in the
 		// centre slot.
 		for(int i=0;i<half;i++)
 		{
