@@ -68,7 +68,8 @@ namespace Game
                 Debuger.Log("part is null:", LogColor.red);
                 return null;
             }
-			SlotData partSlotData = new SlotData(Singleton<ResMgr>.Instance.GetObj("Avatar/Slots/" + part.Model) as SlotDataAsset);
+			SlotDataAsset partSlotAsset = Singleton<ResMgr>.Instance.GetObj("Avatar/Slots/" + part.Model) as SlotDataAsset;
+			SlotData partSlotData = partSlotAsset == null ? null : new SlotData(partSlotAsset);
             if (partSlotData == null)
 			{
                 Debuger.Log("SlotData is null. model:" + part.Model, LogColor.red);
@@ -120,6 +121,12 @@ namespace Game
             int groupPart=ConfigManager.GetSuit(suitid, level);
 
 		    Partgroup g = ConfigManager.GetPartgroup(groupPart);
+
+		    if (g == null)
+		    {
+		        Debuger.Log("Partgroup is null:  " + groupPart, LogColor.red);
+		        return null;
+		    }
 
 		    // The body skin is kept apart from the part list. Its texture is applied to the
 		    // finished mesh instead of being built as a slot.
@@ -243,7 +250,7 @@ namespace Game
 			PlayerAvatarData playerData= GetAvatarData(user_info);
             MatchPlayer matchplayer = new MatchPlayer();
             matchplayer.AvatarData = playerData;
-			GameObject player=new GameObject("body_"+avatardata.body_id);
+			GameObject player=new GameObject("body_"+(avatardata == null ? 0 : avatardata.body_id));
             player.AddComponent<MatchAvatarPlayer>().Init(matchplayer, onfinish);
 			return player.GetComponent<MatchAvatarPlayer>();
 		}
