@@ -105,9 +105,9 @@ namespace Game.Cameras
             // Extra pitch grows linearly with |diff.z| beyond StartZ.
             float rz = d * deltaZ;
             targetrot = originRot * Quaternion.Euler(rz, 0, 0);
-            // eulerAngles.x is in the range 0 to 360, so small pitches compare as expected against
-            // MinRZ.
-            if (targetrot.eulerAngles.x < MinRZ)
+            // eulerAngles.x is in the range 0 to 360, so it is mapped to a signed angle before the
+            // comparison against MinRZ.
+            if (Mathf.DeltaAngle(0f, targetrot.eulerAngles.x) < MinRZ)
                 targetrot = Quaternion.Euler(MinRZ, originR.y, originR.z);
         }
 
@@ -131,7 +131,7 @@ namespace Game.Cameras
             {
                 if (_camera.transform.forward.z < 0)
                 {
-                    v.z = player.position.z - 0.1f;
+                    v.z = player.position.z + 0.1f;
                 }
             }
             else if (player.position.z < v.z)
