@@ -27,6 +27,11 @@ namespace Game
 			UnityAITookit.Uninit();
 		}
 
+		private void OnDestroy()
+		{
+			Destroy();
+		}
+
 		#region Match Container
 
 		public void InitMatch()
