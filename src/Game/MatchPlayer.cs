@@ -454,7 +454,7 @@ namespace Game
             if (_pendingUpperAnimationRequest > 0)
             {
                 bool needUpdateAnimator = false;
-                if (_currentUpperAnimation != _pendingUpperAnimationRequest || !AnimationLoopingInfo.IsLooping(_currentUpperAnimation))
+                if (_currentUpperAnimation != _pendingUpperAnimationRequest)
                 {
                     needUpdateAnimator = true;
                 }
