@@ -175,7 +175,13 @@ namespace Game
 
         public void UpdatePlayerInfo()
         {
+            if (PlayerSign != null)
+            {
+                Destroy(PlayerSign);
+            }
             UpdateInfo();
+            MatchUtil.AttachEffect(transform, PlayerSign, Vector3.zero);
+            PlayerSign.SetActive(true);
             // Reassigns the marker for the current team state and plays a short 0.6 s spawn flash
             // at the player's position.
             PlayEffect("FX/ftboll_on", 0.6f);
