@@ -232,6 +232,10 @@ namespace Game
             for (int i = 0; i < recordPlayers.Length; i++)
             {
                 Transform tran = recordPlayers[i];
+                if (tran == null)
+                {
+                    continue;
+                }
                 // Animators are frozen so that Update can drive them manually through
                 // updateAnimation.
                 tran.GetComponent<MatchPlayer>().animator.speed = 0;
