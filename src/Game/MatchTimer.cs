@@ -46,9 +46,9 @@ namespace Game
 
         public void UpdateTime()
         {
-            // Time.deltaTime is already scaled in Unity, so this applies the time scale a second
-            // time: at scale 0.5 a 0.02 s frame adds 0.005.
-            this.DeltaTime = Time.deltaTime * Time.timeScale;
+            // Time.deltaTime is already scaled in Unity, so it is used as is: at scale 0.5 a
+            // 0.02 s real frame adds 0.01.
+            this.DeltaTime = Time.deltaTime;
             // LastGameTime keeps the previous frame's value so callers can detect time crossings
             // between frames.
             this.LastGameTime = this.GameTime;
