@@ -136,7 +136,7 @@ namespace Game
             {
                 isDown = false;
                 upPos = pos;
-                if (downPhase == DownPhase.Slide)
+                if (downPhase == DownPhase.Slide || (downPhase == DownPhase.Start && (upPos - downPos).magnitude >= (Screen.height * MAX_CLICK_LENGTH)))
                 {
                     this.Slide();
                 }
