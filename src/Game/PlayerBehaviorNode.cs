@@ -80,11 +80,10 @@ namespace Game
             UserContextData t = getUserContexData<UserContextData>(wData);
             t.RunTime -= data.deltaTime;
 
-            // Translate defaults to local space, so the world-forward vector is reinterpreted in
-            // the player's local frame.
+            // The world-forward vector is applied in world space.
             Vector3 dis = data.Player.transform.forward.normalized * speed;
 
-            data.Player.transform.Translate(dis * data.deltaTime);
+            data.Player.transform.Translate(dis * data.deltaTime, Space.World);
 
             if (t.RunTime > 0f)
             {
@@ -356,7 +355,7 @@ namespace Game
             // within 5 degrees it snaps and finishes.
             if (Vector3.Angle(data.Player.transform.forward, t.TargetFrowad) > 5f)
             {
-                data.Player.transform.forward = Vector3.Lerp(data.Player.transform.forward, t.TargetFrowad, 0.2f);
+                data.Player.transform.rotation = Quaternion.Slerp(data.Player.transform.rotation, Quaternion.LookRotation(t.TargetFrowad), 0.2f);
                 return RUNNING;
             }
 
