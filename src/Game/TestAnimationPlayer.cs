@@ -38,7 +38,7 @@ namespace Game
                 bp.x *= -1;
             }
 
-            _ballJoint.position = bp;
+            _ballJoint.position = transform.TransformPoint(bp);
 
             // 修正移动点位置.
             Vector3 mp = transform.InverseTransformPoint(_movementJoint.position);
@@ -51,8 +51,8 @@ namespace Game
                 ev.y = 180 - ev.y;
                 mq.eulerAngles = ev;
             }
-            _movementJoint.position = mp;
-            _movementJoint.rotation = mq;
+            _movementJoint.position = transform.TransformPoint(mp);
+            _movementJoint.rotation = transform.rotation * mq;
         }
     }
 }
