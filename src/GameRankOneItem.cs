@@ -11,14 +11,14 @@ public class GameRankOneItem : BaseUIItem
     public void SetInitInfo(int i, message.RetGLevelRankList.LevelUser data)
     {
         itemInfo = data;
-        // The UI node, click handler and player Id are bound only on the first call for this item.
+        // The UI node and click handler are bound only on the first call for this item; the player Id is bound on every call.
         if (ui == null)
         {
             ui = new GameRankOneItemUINode();
             ui.InitListen(transform);
-            ui.m_Button_OnClickItem.Val = itemInfo.Id.ToString();
             ui.m_Button_OnClickItem.onClick = OnBtnClick;    
         }
+        ui.m_Button_OnClickItem.Val = itemInfo.Id.ToString();
         //排名
         ui.Label_Rank.text = itemInfo.Rank + "";
         //头像
@@ -61,7 +61,11 @@ public class GameRankOneItem : BaseUIItem
             ui.Sprite_Country.spriteName = sCity;
         }
         //等级
-        UICupShortInfo mUICupShortInfo = ui.Obj_UI_CupShortInfo.AddComponent<UICupShortInfo>();
+        UICupShortInfo mUICupShortInfo = ui.Obj_UI_CupShortInfo.GetComponent<UICupShortInfo>();
+        if (mUICupShortInfo == null)
+        {
+            mUICupShortInfo = ui.Obj_UI_CupShortInfo.AddComponent<UICupShortInfo>();
+        }
         mUICupShortInfo.Init((int)itemInfo.Level, (int)itemInfo.Stars);
     }
 
