@@ -428,7 +428,7 @@ public class GameUtil
         MemoryStream ms = new MemoryStream();
         //执行序列化
         bf.Serialize(ms, type);
-        return ms.GetBuffer();
+        return ms.ToArray();
     }
 
     public static T BytesTo<T>(byte[] bytes)
