@@ -464,6 +464,8 @@ public class MicPhoneCenter : MonoBehaviour
         {
             liveAud.Stop();
         }
+        isLiving = false;
+        isRecording = false;
         EndRecordMic();
     }
 
@@ -698,6 +700,7 @@ public class MicPhoneCenter : MonoBehaviour
             Debuger.Log("收到语音");
             decomplength = 0;
             isLivePlayingStart = false;
+            StartCoroutine(liveDelayPlay(info.Offset));
         }
 
         decomplength += info.Datas.Length;
@@ -723,7 +726,7 @@ public class MicPhoneCenter : MonoBehaviour
     }
 
     /// <summary>
-    /// This coroutine is not started anywhere in this file.
+    /// This coroutine is started by ReceiveLiveMic for the first packet of a live utterance.
     /// </summary>
     private IEnumerator liveDelayPlay(int offset)
     {
