@@ -124,6 +124,7 @@ public class MicPhoneCenterPlugins : MonoBehaviour
             AudioManager.Instance.SetAllAudioVol(1f);
         }
         isRecord = false;
+        isBeginDelay = false;
         StopMicRecoder();
     }
 
