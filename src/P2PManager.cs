@@ -54,7 +54,7 @@ public class P2PManager : Singleton<P2PManager> {
     public void StartListen()
     {
         Debuger.Log("StartListen...");
-        mUdp.BeginReceive(OnRecv,null);
+        mUdp.BeginReceive(OnRecv, mUdp);
     }
 
     public void StopListen()
@@ -73,13 +73,35 @@ public class P2PManager : Singleton<P2PManager> {
 	{
         System.Net.IPEndPoint iep = new System.Net.IPEndPoint(IPAddress.Any, 0);
 
-        if (mUdp != null)
+        UdpClient udp = ar.AsyncState as UdpClient;
+        if (udp != null)
         {
+            byte[] buffer = null;
+            try
+            {
+                buffer = udp.EndReceive(ar, ref iep);
+            }
+            catch (System.ObjectDisposedException)
+            {
+                return;
+            }
+            catch (System.Exception e)
+            {
+                Debuger.Log(e.Message);
+            }
+            if (buffer != null)
+            {
+                Singleton<P2PMessageManager>.Instance.RecieveMessage(buffer, iep);
+            }
 
-            byte[] buffer = mUdp.EndReceive(ar, ref iep);
-            Singleton<P2PMessageManager>.Instance.RecieveMessage(buffer, iep);
-
-            mUdp.BeginReceive(OnRecv, null);
+            try
+            {
+                udp.BeginReceive(OnRecv, udp);
+            }
+            catch (System.Exception e)
+            {
+                Debuger.Log(e.Message);
+            }
         }
 	}
 
