@@ -488,9 +488,9 @@ public class PlayerSetting:Singleton<PlayerSetting>
             return cash_dic;
         }
         Dictionary<int, List<int>> dic_local = ConfigManager.GetSkillSlotByJob(job);
-        // A different slot count means the config table changed, so the whole saved layout is
-        // reset.
-        if (dic_local == null || cash_dic.Count != dic_local.Count)
+        // A different slot count, or a saved slot missing from the table, means the config table
+        // changed, so the whole saved layout is reset.
+        if (dic_local == null || cash_dic.Count != dic_local.Count || cash_dic.Keys.Any(k => !dic_local.ContainsKey(k)))
         {
             Debuger.Log("----->>> 缓存和当前配置不匹配 ", LogColor.Red);
             cash_dic = ConfigManager.GetInitSkillSlotByJob(job);
@@ -505,8 +505,7 @@ public class PlayerSetting:Singleton<PlayerSetting>
         {
             int temp_slot = temp_list[i];
             int temp_skillid = cash_dic[temp_slot];
-            // Assumes every saved slot is in dic_local; the equal counts alone do not guarantee
-            // matching keys.
+            // Every saved slot is in dic_local, as checked above.
             if (!dic_local[temp_slot].Contains(temp_skillid))   //本地配置不包含该技能
             {
                 if (dic_local[temp_slot].Count > 0)
