@@ -74,6 +74,7 @@ public class PlayerSector : MonoBehaviour {
         transform.position = Target.position + new Vector3(0, 0.05f, 0);
         transform.forward = Target.forward;
         List<MatchPlayer> players = TSingleton<MatchPlayerManager>.Instance.Players;
+        bool inRange = false;
         foreach (MatchPlayer p in players)
         {
             if (p.PlayerID == this.PlayerID)
@@ -96,11 +97,15 @@ public class PlayerSector : MonoBehaviour {
             float dis = Vector3.Distance(p.transform.position, Target.position);
             if (dis<WarnArea)
             {
-                sectorMat.SetColor("_Color", Color.red);
-                sectorRender.enabled = true;
-                protector.Reset();
-                return;
+                inRange = true;
             }
+        }
+        if (inRange)
+        {
+            sectorMat.SetColor("_Color", Color.red);
+            sectorRender.enabled = true;
+            protector.Reset();
+            return;
         }
         // The protector only advances while no teammate is close; any hit resets its 1.5 s delay.
         protector.Update();
