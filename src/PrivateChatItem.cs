@@ -267,6 +267,9 @@ public class PrivateChatOtherItem
 			return;
 		}
 		float labelWidth = lab.printedSize.x;
+		if( string.IsNullOrEmpty(ui.Label_MsgText.text)) {
+			labelWidth = mEmojiExt.LabelWidth;
+		}
 		float bgLabelWidth = labelWidth + board*2 + 10;
 		bgLab.width = (int)(bgLabelWidth + 0.5f);
 		Vector3 bgLabelPos = bgLab.transform.localPosition;
