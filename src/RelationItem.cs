@@ -280,7 +280,7 @@ public class RelationItem : BaseUIItem {
        note_name   = string.Empty ;
 
        ui.Label_Name.text = data.NewAccount ; 
-       ui.Label_Name.text = data.NewAccount ; 
+       ui.Label_NickName.text = note_name ;
        ui.Label_State.text = GetState(data.State); ;
        Texture tex = UIUtil.GetHeadTex((int)data.Icon,false);
        ui.Texture_Icon.mainTexture = tex;
