@@ -116,7 +116,7 @@ public class ResMgr : Singleton<ResMgr>
         }
         else
         {
-            patchpath = "file://" + Application.streamingAssetsPath + "/" + platform.platformString + "/common/gameassets/" + fname + newhash;
+            patchpath = Application.streamingAssetsPath + "/" + platform.platformString + "/common/gameassets/" + fname + newhash;
         }
         if (File.Exists(cachepath))
         {
