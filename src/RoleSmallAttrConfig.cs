@@ -1,4 +1,5 @@
 using System.Xml;
+using System.Globalization;
 using System.Collections.Generic;  
 using ProtoBuf; 
 /// <summary>
@@ -70,21 +71,21 @@ public class RoleSmallAttrConfig:BaseConfig
 				RoleSmallAttrConfig config = new RoleSmallAttrConfig();
 				config.pos = int.Parse(xmlElement.GetAttribute("pos"));
 				config.level = int.Parse(xmlElement.GetAttribute("level"));
-				// All float columns use culture-dependent float.Parse.
-				config.endurance = float.Parse(xmlElement.GetAttribute("endurance"));
-				config.speed = float.Parse(xmlElement.GetAttribute("speed"));
-				config.power = float.Parse(xmlElement.GetAttribute("power"));
-				config.boundce = float.Parse(xmlElement.GetAttribute("boundce"));
-				config.agile = float.Parse(xmlElement.GetAttribute("agile"));
-				config.dribbleSpeed = float.Parse(xmlElement.GetAttribute("dribbleSpeed"));
-				config.dribbleTec = float.Parse(xmlElement.GetAttribute("dribbleTec"));
-				config.ShootPower = float.Parse(xmlElement.GetAttribute("ShootPower"));
+				// All float columns are parsed with the invariant culture.
+				config.endurance = float.Parse(xmlElement.GetAttribute("endurance"), CultureInfo.InvariantCulture);
+				config.speed = float.Parse(xmlElement.GetAttribute("speed"), CultureInfo.InvariantCulture);
+				config.power = float.Parse(xmlElement.GetAttribute("power"), CultureInfo.InvariantCulture);
+				config.boundce = float.Parse(xmlElement.GetAttribute("boundce"), CultureInfo.InvariantCulture);
+				config.agile = float.Parse(xmlElement.GetAttribute("agile"), CultureInfo.InvariantCulture);
+				config.dribbleSpeed = float.Parse(xmlElement.GetAttribute("dribbleSpeed"), CultureInfo.InvariantCulture);
+				config.dribbleTec = float.Parse(xmlElement.GetAttribute("dribbleTec"), CultureInfo.InvariantCulture);
+				config.ShootPower = float.Parse(xmlElement.GetAttribute("ShootPower"), CultureInfo.InvariantCulture);
 				config.shootTec = int.Parse(xmlElement.GetAttribute("shootTec"));
 				config.pass = int.Parse(xmlElement.GetAttribute("pass"));
 				config.steals = int.Parse(xmlElement.GetAttribute("steals"));
-				config.slidingTackle = float.Parse(xmlElement.GetAttribute("slidingTackle"));
-				config.marker = float.Parse(xmlElement.GetAttribute("marker"));
-				config.intercept = float.Parse(xmlElement.GetAttribute("intercept"));
+				config.slidingTackle = float.Parse(xmlElement.GetAttribute("slidingTackle"), CultureInfo.InvariantCulture);
+				config.marker = float.Parse(xmlElement.GetAttribute("marker"), CultureInfo.InvariantCulture);
+				config.intercept = float.Parse(xmlElement.GetAttribute("intercept"), CultureInfo.InvariantCulture);
                 list.Add(config);
             }
         }
