@@ -79,7 +79,7 @@ public class SceneMgr : Singleton<SceneMgr>
             string fname = allfiles.Dequeue();
             ResMgr.Instance.LoadBundleData(fname);
 
-            if (fname == "Ambience_street")
+            if (fname == "audio/Ambience_street")
             {
                 AudioManager.Instance.StopAllSound(1.0f);
                 AudioManager.Instance.PlaySoundBack("Ambience_street", 1.0f);
