@@ -72,8 +72,8 @@ public class SeasonHonourItem : BaseUIItem{
            ui.Label_State.text = scoreNoRank;
         }
 
-        // The super flag set here is overwritten further down by sruc.IsSuperCup, which decides
-        // what is finally shown.
+        // The super flag set here is overwritten further down by sruc.IsSuperCup when a UI config
+        // exists; without one, this flag decides what is shown.
         bool isSuperRank = ConfigManager.IsSuperCup(id);
         SeasonRankConfig src = ConfigManager.GetSeasonRankConfigByLevel(id);
         if(src != null){
@@ -85,16 +85,18 @@ public class SeasonHonourItem : BaseUIItem{
 
         ui.m_Button_OnClickItem.onClick = OnClickItem;
 
-        bool isSuperCup = sruc.IsSuperCup == 1 ;
+        bool isSuperCup = sruc != null ? sruc.IsSuperCup == 1 : isSuperRank ;
         ui.GameObj_NormalStar.SetActive(!isSuperCup);
         ui.GameObj_SuperStarInfo.SetActive(isSuperCup);
 
         if(!isSuperCup){
-           UIUtil.SetStarCirclePositon(src.Star,ui.Texture_SeasonIcon.width,ui.Texture_SeasonIcon.gameObject,mStartList);
+           if(src != null){
+               UIUtil.SetStarCirclePositon(src.Star,ui.Texture_SeasonIcon.width,ui.Texture_SeasonIcon.gameObject,mStartList);
+           }
            // Stars up to the cup's total are shown, the first curStar of them lit; e.g. total 5
            // and curStar 3 gives three lit, two dark and two hidden.
            for(int i = 0; i < mStartList.Count ; i ++){
-                if(i < src.Star){
+                if(src != null && i < src.Star){
                     if(i < curStar){
                         mStartList[i].spriteName = "star_1" ;
                     }else {
