@@ -29,7 +29,7 @@ public class SecretInfo
 
         if (text.Contains("%"))
         {
-            return System.Uri.UnescapeDataString(text);
+            return Encoding.UTF8.GetString(Convert.FromBase64String(System.Uri.UnescapeDataString(text)));
         }
         else
         { 
