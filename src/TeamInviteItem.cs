@@ -66,7 +66,11 @@ public class TeamInviteItem : BaseUIItem
             ui.Sprite_WoManNomark.gameObject.SetActive(true);
         }
 
-        UICupShortInfo widget = ui.Obj_UI_CupShortInfo.AddComponent<UICupShortInfo>();
+        UICupShortInfo widget = ui.Obj_UI_CupShortInfo.GetComponent<UICupShortInfo>();
+        if (widget == null)
+        {
+            widget = ui.Obj_UI_CupShortInfo.AddComponent<UICupShortInfo>();
+        }
         widget.Init((int)itemInfo.RankLevel, (int)itemInfo.RankScores);
     }
 
