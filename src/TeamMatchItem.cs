@@ -292,7 +292,10 @@ public class TeamMatchItem : BaseUIItem
         // string.Length. Only values longer than 14 by that count are shortened here.
         if (len > 14)
         {
-            value = value.Substring(0, 13);
+            while (value.Length > 0 && GameUtil.StringLength(value) > 14)
+            {
+                value = value.Substring(0, value.Length - 1);
+            }
         }
 
         Singleton<PlayerSetting>.Instance.TeamMatchNickName = value;
