@@ -69,7 +69,7 @@ public class TimeMath
 
     public static uint GetSysTime(int month, int day, int hour, int min)
     {
-        return (uint)DateTime.Now.Ticks;
+        return ConvertDateTimeInt(new DateTime(DateTime.Now.Year, month, day, hour, min, 0));
     }
 
 
