@@ -203,7 +203,7 @@ public class UIAttackAssist
 		float recieverPosSide = recieverPos.z * dir;
 		float lastPlayerPosSide = lastPlayerPos.z * dir;
 		// Gives the last defender a 1-unit margin before the attacker counts as beyond them.
-		float lastPlayerPosOffSide = 1f * dir; 
+		float lastPlayerPosOffSide = 1f; 
 		if (lastPlayerPosSide + lastPlayerPosOffSide >= recieverPosSide)
 		{
 			return false;
