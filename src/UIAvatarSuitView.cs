@@ -105,8 +105,7 @@ public class UIAvatarSuitView : BaseUI
     private void OnRefreshUI()
     {
         levelSteps = ComplicValue.LevelSteps;
-        // The dot starts at the suit's current level, but the model below is built for level 0, so
-        // the two can differ on open.
+        // The dot and the model below both start at the suit's current level.
         curIndex = ComplicValue.CurLevel;
         if (curIndex < 0)
         {
@@ -122,7 +121,7 @@ public class UIAvatarSuitView : BaseUI
 
         suitId = Info.on_sell.id;
 
-        InitModel(UIAvatarEquip.Instance.CurJob, suitId, 0);
+        InitModel(UIAvatarEquip.Instance.CurJob, suitId, curIndex);
 
         if (ComplicValue.SuitConfig != null)
         {
