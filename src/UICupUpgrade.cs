@@ -437,11 +437,11 @@ private CupUpgradeUINode ui;
 				int oldTotalStar = ConfigManager.GetSeasonRankSuperTotalStarByLevel((int)toc.old_level,(int)toc.old_scores);
 				int newTotalStar = ConfigManager.GetSeasonRankSuperTotalStarByLevel((int)toc.new_level,(int)toc.new_scores);
 				
-				ui.Label_SuperStarNum_1.text = newTotalStar.ToString();
+				ui.Label_SuperStarNum_1.text = oldTotalStar.ToString();
 				
-				// It rolls from the new total back to the old one, the same direction the label
-				// was first set to count.
-				StartCoroutine(GameUtil.RollNumLabel(ui.Label_SuperStarNum_1,newTotalStar,oldTotalStar,string.Empty,string.Empty,null,string.Empty,0.5f));
+				// It rolls from the old total down to the new one, ending on the value after the
+				// loss.
+				StartCoroutine(GameUtil.RollNumLabel(ui.Label_SuperStarNum_1,oldTotalStar,newTotalStar,string.Empty,string.Empty,null,string.Empty,0.5f));
 			}
 		}
 	}
