@@ -131,9 +131,8 @@ public class UIManager :  Singleton<UIManager>
         {
             if (ui.uiType == BaseUI.EUIType.TipUI)
                 continue;
-            // The loop closes by Type.Name, while the cache is keyed by Type.ToString(). The two
-            // match only for types outside a namespace.
-            this.CloseUI(ui.GetType().Name);
+            // The loop closes by Type.ToString(), the same key the cache uses.
+            this.CloseUI(ui.GetType().ToString());
         }
     }
 
@@ -145,7 +144,7 @@ public class UIManager :  Singleton<UIManager>
         {
             if (ui.uiType == BaseUI.EUIType.TipUI)
             {
-                this.CloseUI(ui.GetType().Name);
+                this.CloseUI(ui.GetType().ToString());
             }
         }
     }
