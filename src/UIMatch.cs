@@ -72,9 +72,17 @@ public class UIMatch : BaseUI
         this.node.Obj_UI_ShootStrengh.SetActive(false);
         headMsgPanel = this.node.Obj_UI_MatchHeadShortMsg.AddComponent<UIMatchHeadShortMsg>();
         headMsgPanel.Init(this.node.UI_MatchHeadShortMsg);
-        // Handlers are attached here and never detached in this class.
+        // Handlers are attached here and detached in OnDestroy.
         Singleton<MatchEventDispatcher>.Instance.AttachEvent(MatchEventKey.MiddleMatch, OnMiddle);
         Singleton<MatchEventDispatcher>.Instance.AttachEvent(MatchEventKey.Cut_Finish, OnGoalFinish);
+    }
+
+    public override void OnDestroy()
+    {
+        base.OnDestroy();
+        this.input0.Destroy();
+        Singleton<MatchEventDispatcher>.Instance.DetachEvent(MatchEventKey.MiddleMatch, OnMiddle);
+        Singleton<MatchEventDispatcher>.Instance.DetachEvent(MatchEventKey.Cut_Finish, OnGoalFinish);
     }
 
     private void OnSkipWaiting(BaseUIButton btn)
