@@ -131,9 +131,9 @@ public class UIMaterialComplic : BaseUI
         p_avatar_material_in_bag bag_item = Singleton<GameData>.Instance.GetUserMaterial(Info.Id);
         if (bag_item == null)
         {
-            // A material missing from the bag counts as 1 of max 1, so it is treated as full and
-            // cannot be combined.
-            Info.HaveNumber = 1;
+            // A material missing from the bag counts as 0 of max 1, so it is not full and
+            // can be combined.
+            Info.HaveNumber = 0;
             max_count = 1;
         }
         else
