@@ -11,6 +11,7 @@ public class UIMic
     private float leftTime = 0;//剩余说话时间
     private float RecordVolume = 0f;//本次录音音量
     private bool isLiving = false;//是否是直播
+    private string followLabelText = null;
 
     public UIMic(MatchUINode node)
     {
@@ -141,6 +142,11 @@ public class UIMic
                 else
                 {
                     node.m_Button_NotMic.gameObject.SetActive(true);
+                    node.m_Button_NotMic.GetComponent<BoxCollider>().enabled = true;
+                    if (followLabelText != null)
+                    {
+                        node.m_Button_NotMic.transform.FindChild("Label").GetComponent<UILabel>().text = followLabelText;
+                    }
                     node.m_Button_NotMic.onClick = OnClickAddFollow;
                 }
             }
@@ -164,6 +170,10 @@ public class UIMic
             {
                 node.m_Button_NotMic.gameObject.SetActive(true);
                 node.m_Button_NotMic.GetComponent<BoxCollider>().enabled = false;
+                if (followLabelText == null)
+                {
+                    followLabelText = node.m_Button_NotMic.transform.FindChild("Label").GetComponent<UILabel>().text;
+                }
                 node.m_Button_NotMic.transform.FindChild("Label").GetComponent<UILabel>().text = "已关注";
                 // Clearing onClick and the collider stops a second follow request.
                 node.m_Button_NotMic.onClick = null;
