@@ -56,7 +56,7 @@ public class UINumber : MonoBehaviour {
             else
             {
                 go.SetActive(true);
-                go.GetComponent<UISprite>().spriteName = this.getSprite(diff);
+                go.GetComponent<UISprite>().spriteName = this.getSprite(diff % 10);
                 posCnt++;
             }
         }
@@ -70,11 +70,11 @@ public class UINumber : MonoBehaviour {
 
         // The starting x offset is half of the digit row's width, centred on the parent.
         float pos_x = (posCnt - 1) * NumberSpriteWidth * -0.5f;
-        for (int i = posCnt - 1; i <= 0; i++)
+        for (int i = posCnt - 1; i >= 0; i--)
         {
             GameObject go = transform.Find("SpriteNum" + i).gameObject;
             Vector3 p = go.transform.localPosition;
-            go.transform.localPosition = new Vector3(pos_x + i * NumberSpriteWidth, p.y, p.z);
+            go.transform.localPosition = new Vector3(pos_x + (posCnt - 1 - i) * NumberSpriteWidth, p.y, p.z);
         }
     }
 
