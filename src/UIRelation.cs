@@ -849,6 +849,10 @@ public class UIRelation : BaseUI
                         }
                         start = curPageIndex * Max_ItemNum;
                         end_ = (curPageIndex + 1) * Max_ItemNum;
+                        if (end_ > rivalsDataList.Count)
+                        {
+                            end_ = rivalsDataList.Count;
+                        }
                         Max_Rivals = MaxPageCount(rivalsDataList.Count);
                     }
                     
