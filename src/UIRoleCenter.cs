@@ -337,7 +337,7 @@ public class UIRoleCenter : BaseUI
             itemsDic[bodyInfoList[i].bodyConfig.Id] = itemsList[i];
             // The equipped body is highlighted and shown on the right with its model. turn is its
             // 1-based place in the list, which is used for scrolling.
-            if (bodyInfoList[i].bodyConfig.Id == curInfo.avatar.body)
+            if (curInfo != null && bodyInfoList[i].bodyConfig.Id == curInfo.avatar.body)
             {
                 itemsList[i].OnDoomItem(true);
                 curBodyId = curInfo.avatar.body;
