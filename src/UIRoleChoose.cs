@@ -189,6 +189,10 @@ public class UIRoleChoose : BaseUI
 
     private void OnContinueGame(BaseUIButton btn)
     {
+        if (ld != null)
+        {
+            ld.cancel();
+        }
         Singleton<UIManager>.Instance.MsgUI.ShowLoading("继续进入比赛中...", 0);
 
         AudioManager.Instance.PlaySoundOnce("ui_startgame", 1f);
@@ -327,10 +331,10 @@ public class UIRoleChoose : BaseUI
                 Singleton<PlayerSetting>.Instance.SelectRoleJob = 1;
             }
             curTabIndex = Singleton<PlayerSetting>.Instance.SelectRoleJob-1;
+            curJobId = curTabIndex + 1;
             // Saves at once so the game module holds the restored role and its filtered skills
             // before any button is pressed.
             SaveSetting();
-            curJobId = curTabIndex + 1;
             SetSkillItem(Singleton<PlayerSetting>.Instance.SelectRoleJob);
         }
 
