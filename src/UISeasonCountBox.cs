@@ -167,19 +167,19 @@ public class UISeasonCountBox : BaseUI
 				starSp_1_List [i].spriteName = "star_1";
 			}
 			//显示需要显示的星星
-			for (int i = 0; i < req_config.Star; i++) {
+			for (int i = 0; i < star_num; i++) {
 				starSp_1_List [i].gameObject.SetActive (true);
 			}
 			//设置星星位置
-			UIUtil.SetStarCirclePositon (req_config.Star, ui.Texture_Icon_1.width, ui.Texture_Icon_1.gameObject, starSp_1_List);
+			UIUtil.SetStarCirclePositon (star_num, ui.Texture_Icon_1.width, ui.Texture_Icon_1.gameObject, starSp_1_List);
 		} else {
 			//王者杯直接显示总星星数
 			int star_total = ConfigManager.GetSeasonRankSuperTotalStarByLevel (cup_type, (int)seasonEndInfo.new_scores);
 			ui.Label_SuperStarNum_1.text = star_total.ToString ();
 			float wideth = ui.Sprite_Star_1.width + 2 + ui.Label_SuperStarNum_1.width;
-			Vector3 localposition = ui.GameObj_SuperStarInfo_1.transform.position;
+			Vector3 localposition = ui.GameObj_SuperStarInfo_1.transform.localPosition;
 			localposition.x = -wideth / 2;
-			ui.GameObj_SuperStarInfo_1.transform.position = localposition;
+			ui.GameObj_SuperStarInfo_1.transform.localPosition = localposition;
 		}
 		// Exactly one of the two star displays is visible for each cup.
 		ui.GameObj_NormalStar_1.SetActive (!isSuper);
@@ -210,11 +210,11 @@ public class UISeasonCountBox : BaseUI
 				starSp_0_List [i].spriteName = "star_1";
 			}
 			//显示需要显示的星星
-			for (int i = 0; i < req_config.Star; i++) {
+			for (int i = 0; i < star_num; i++) {
 				starSp_0_List [i].gameObject.SetActive (true);
 			}
 			//设置星星位置
-			UIUtil.SetStarCirclePositon (req_config.Star, ui.Texture_Icon_0.width, ui.Texture_Icon_0.gameObject, starSp_0_List);
+			UIUtil.SetStarCirclePositon (star_num, ui.Texture_Icon_0.width, ui.Texture_Icon_0.gameObject, starSp_0_List);
 		} else {
 			// The super-cup total is derived from the level and the score, not taken from the
 			// score alone.
@@ -222,9 +222,9 @@ public class UISeasonCountBox : BaseUI
 			ui.Label_SuperStarNum_0.text = star_total.ToString ();
 			//star star星总宽
 			float wideth = ui.Sprite_Star_0.width + 2 + ui.Label_SuperStarNum_0.width;
-			Vector3 localposition = ui.GameObj_SuperStarInfo_0.transform.position;
+			Vector3 localposition = ui.GameObj_SuperStarInfo_0.transform.localPosition;
 			localposition.x = -wideth / 2;
-			ui.GameObj_SuperStarInfo_0.transform.position = localposition;
+			ui.GameObj_SuperStarInfo_0.transform.localPosition = localposition;
 		}
 		ui.GameObj_NormalStar_0.SetActive (!isSuper);
 		ui.GameObj_SuperStarInfo_0.SetActive (isSuper);
