@@ -90,6 +90,12 @@ namespace UnityNetwork
             form.AddField("b", SecretInfo.ToBase64(par));
             www = new WWW(url, form.data, SelfCookie);
             yield return www;
+            if (!isHttping)
+            {
+                www.Dispose();
+                www = null;
+                yield break;
+            }
             if (www.error == null && www.bytes != null)
             {
                 data = www.bytes;
