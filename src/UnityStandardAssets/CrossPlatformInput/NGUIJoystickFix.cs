@@ -206,30 +206,30 @@ namespace UnityStandardAssets.CrossPlatformInput
             }
 
             //key sudo-joystick
-            if (Input.GetKey(KeyCode.W))
+            if (m_UseY && Input.GetKey(KeyCode.W))
             {
                 // Holding any mouse button returns early, so touch or mouse input is never
                 // overwritten here. W takes precedence over S, and A over D.
                 m_VerticalVirtualAxis.Update(1);
             }
-            else if (Input.GetKey(KeyCode.S))
+            else if (m_UseY && Input.GetKey(KeyCode.S))
             {
                 m_VerticalVirtualAxis.Update(-1);
             }
-            else
+            else if (m_UseY)
             {
                 m_VerticalVirtualAxis.Update(0);
             }
 
-            if (Input.GetKey(KeyCode.A))
+            if (m_UseX && Input.GetKey(KeyCode.A))
             {
                 m_HorizontalVirtualAxis.Update(-1);
             }
-            else if (Input.GetKey(KeyCode.D))
+            else if (m_UseX && Input.GetKey(KeyCode.D))
             {
                 m_HorizontalVirtualAxis.Update(1);
             }
-            else
+            else if (m_UseX)
             {
                 m_HorizontalVirtualAxis.Update(0);
             }
