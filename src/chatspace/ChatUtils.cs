@@ -350,7 +350,7 @@ namespace chatspace
             }
             else
             {
-                id = UniqueID.Split('@')[1];
+                id = UniqueID.Substring(UniqueID.IndexOf('@') + 1);
             }
         }
         #endregion
@@ -411,6 +411,7 @@ namespace chatspace
             {
                 tmp += text[i];
                 font.GetCharacterInfo(text[i], out info, label.fontSize);
+                iWidth += info.advance;
                 if (iWidth > length)
                 {
                     tmp += "...";

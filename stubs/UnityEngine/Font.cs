@@ -4,6 +4,7 @@ namespace UnityEngine
 {
     public struct CharacterInfo
     {
+        public int advance;
     }
 
     public class Font : Object
