@@ -8,7 +8,7 @@ public class CupTests
     /// <summary>A client that has logged in once; its player, with no client running, is given a cup and its stars.</summary>
     private static Client PlayerWithCup(GameServer.Server server, uint level, uint stars)
     {
-        Client first = new Client(Client.Login("0.3"));
+        Client first = new Client(Client.Login("1"));
         first.Output();
         GameServer.Session player = server.Players.Single();
         player.CupLevel = level;

@@ -51,7 +51,7 @@ public class RelationTests
     {
         Client.WithServer(server =>
         {
-            Client first = new Client(Client.Login("0.3"));
+            Client first = new Client(Client.Login("1"));
             first.Output();
             GameServer.Session self = server.Players.Single();
             // Six more players (Login_1 alone makes one), all followed: five on the first page, one on the second.
