@@ -1,4 +1,5 @@
 using System.Xml;
+using System.Globalization;
 using System.Collections.Generic;  
 using ProtoBuf; 
 /// <summary>
@@ -51,14 +52,13 @@ public class RoleBigAttrConfig:BaseConfig
 				RoleBigAttrConfig config = new RoleBigAttrConfig();
 				config.pos = int.Parse(xmlElement.GetAttribute("pos"));
 				config.level = int.Parse(xmlElement.GetAttribute("level"));
-				// float.Parse uses the current culture, so a decimal comma or point in the data
-				// must match the device locale.
-				config.dribbling = float.Parse(xmlElement.GetAttribute("dribbling"));
-				config.attack = float.Parse(xmlElement.GetAttribute("attack"));
-				config.defend = float.Parse(xmlElement.GetAttribute("defend"));
-				config.power = float.Parse(xmlElement.GetAttribute("power"));
-				config.speed = float.Parse(xmlElement.GetAttribute("speed"));
-				config.pass = float.Parse(xmlElement.GetAttribute("pass"));
+				// All float columns are parsed with the invariant culture.
+				config.dribbling = float.Parse(xmlElement.GetAttribute("dribbling"), CultureInfo.InvariantCulture);
+				config.attack = float.Parse(xmlElement.GetAttribute("attack"), CultureInfo.InvariantCulture);
+				config.defend = float.Parse(xmlElement.GetAttribute("defend"), CultureInfo.InvariantCulture);
+				config.power = float.Parse(xmlElement.GetAttribute("power"), CultureInfo.InvariantCulture);
+				config.speed = float.Parse(xmlElement.GetAttribute("speed"), CultureInfo.InvariantCulture);
+				config.pass = float.Parse(xmlElement.GetAttribute("pass"), CultureInfo.InvariantCulture);
                 list.Add(config);
             }
         }

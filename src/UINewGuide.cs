@@ -528,10 +528,10 @@ public class UINewGuide : BaseUI
         {
             string[] curArr = str.Split(',');
             // Expects "x,y,z". An empty string gives Vector3.zero; fewer than three parts throws,
-            // and float.Parse uses the current culture.
-            curVector.x = float.Parse(curArr[0]);
-            curVector.y = float.Parse(curArr[1]);
-            curVector.z = float.Parse(curArr[2]);
+            // and float.Parse uses the invariant culture.
+            curVector.x = float.Parse(curArr[0], System.Globalization.CultureInfo.InvariantCulture);
+            curVector.y = float.Parse(curArr[1], System.Globalization.CultureInfo.InvariantCulture);
+            curVector.z = float.Parse(curArr[2], System.Globalization.CultureInfo.InvariantCulture);
         }
 
         return curVector;

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Mono.Xml;
 using System.Security;
 using UnityEngine;
@@ -56,7 +57,7 @@ namespace GameCfg
             string[] posArr = posStr.Split(',');
             // The text is comma separated, e.g. "1.5,2" gives (1.5, 2); extra values are ignored
             // and fewer throw.
-            return new Vector2(float.Parse(posArr[0]), float.Parse(posArr[1]));
+            return new Vector2(float.Parse(posArr[0], CultureInfo.InvariantCulture), float.Parse(posArr[1], CultureInfo.InvariantCulture));
         }
 
         /// <summary>
@@ -67,7 +68,7 @@ namespace GameCfg
             string posStr = cfg.SearchForChildByTag(mode).SearchForChildByTag(param).Text;
             string[] posArr = posStr.Split(',');
             // Needs at least three comma values, e.g. "0,1,2".
-            return new Vector3(float.Parse(posArr[0]), float.Parse(posArr[1]), float.Parse(posArr[2]));
+            return new Vector3(float.Parse(posArr[0], CultureInfo.InvariantCulture), float.Parse(posArr[1], CultureInfo.InvariantCulture), float.Parse(posArr[2], CultureInfo.InvariantCulture));
         }
 
         /// <summary>
@@ -78,7 +79,7 @@ namespace GameCfg
             string posStr = cfg.SearchForChildByTag(mode).SearchForChildByTag(param).Text;
             string[] posArr = posStr.Split(',');
             // Values are x, y, width, height in that order.
-            return new Rect(float.Parse(posArr[0]), float.Parse(posArr[1]), float.Parse(posArr[2]), float.Parse(posArr[3]));
+            return new Rect(float.Parse(posArr[0], CultureInfo.InvariantCulture), float.Parse(posArr[1], CultureInfo.InvariantCulture), float.Parse(posArr[2], CultureInfo.InvariantCulture), float.Parse(posArr[3], CultureInfo.InvariantCulture));
         }
 
 
@@ -88,9 +89,8 @@ namespace GameCfg
         public float GetSceneF1(string param, string mode)
         {
             string posStr = cfg.SearchForChildByTag(mode).SearchForChildByTag(param).Text;
-            // Parsing follows the current culture, so a decimal comma locale may read "1.5"
-            // differently.
-            return float.Parse(posStr);
+            // Parsing uses the invariant culture, so "1.5" reads the same in every locale.
+            return float.Parse(posStr, CultureInfo.InvariantCulture);
         }
     }
     #endregion
