@@ -17,9 +17,9 @@ public class GameRankTwoAndThreeItem : BaseUIItem
             ui = new GameRankTwoAndThreeItemUINode();
             ui.InitListen(transform);
 
-            ui.m_Button_OnClickItem.Val = itemInfo.Id.ToString();
             ui.m_Button_OnClickItem.onClick = OnBtnClick;     
         }
+        ui.m_Button_OnClickItem.Val = itemInfo.Id.ToString();
 
         ///升降标识
         if (leftToggleType == UIGameRank.LeftToggleType.Ten)
@@ -113,9 +113,9 @@ public class GameRankTwoAndThreeItem : BaseUIItem
             ui = new GameRankTwoAndThreeItemUINode();
             ui.InitListen(transform);
 
-            ui.m_Button_OnClickItem.Val = itemInfo.Id.ToString();
             ui.m_Button_OnClickItem.onClick = OnBtnClick;  
         }
+        ui.m_Button_OnClickItem.Val = itemInfo.Id.ToString();
 
         // Maps the tab to a key in jobRankDic: FW 1, MF 2, DF 3. Any other tab keeps key 1 and
         // leaves Label_Number unchanged.
