@@ -888,6 +888,10 @@ public class UIRelation : BaseUI
                         }
                         start = curPageIndex * Max_ItemNum;
                         end_ = (curPageIndex + 1) * Max_ItemNum;
+                        if (end_ > balckDataList.Count)
+                        {
+                            end_ = balckDataList.Count;
+                        }
                         Max_BlackList = MaxPageCount(balckDataList.Count);
                     }
                     
@@ -949,6 +953,10 @@ public class UIRelation : BaseUI
             }
             start = curPageIndex * Max_ItemNum;
             end_ = (curPageIndex + 1) * Max_ItemNum;
+            if (end_ > list.Count)
+            {
+                end_ = list.Count;
+            }
         }
         for (int i = start; i < end_; i++)
         {
