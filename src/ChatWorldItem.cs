@@ -83,11 +83,12 @@ public class ChatWorldItem : BaseUIItem
     void ResetWidHeight()
     {
         float dh = 0;
-        dh = 14 - ui.Label_MsgText.transform.position.y + mEmojiExt.LabelHeight + ui.Sprite_Wid.transform.position.y;
+        float widY = base.transform.InverseTransformPoint(ui.Sprite_Wid.transform.position).y;
+        dh = 14 - base.transform.InverseTransformPoint(ui.Label_MsgText.transform.position).y + mEmojiExt.LabelHeight + widY;
 
-        var tPos = ui.Sprite_Line.transform.position;
-        tPos.y = ui.Sprite_Wid.transform.position.y - dh - 6;
-        ui.Sprite_Line.transform.position = tPos;
+        var tPos = base.transform.InverseTransformPoint(ui.Sprite_Line.transform.position);
+        tPos.y = widY - dh - 6;
+        ui.Sprite_Line.transform.position = base.transform.TransformPoint(tPos);
         ui.Sprite_Wid.height = (int)(dh+0.5f);
         NGUITools.UpdateWidgetCollider(ui.Sprite_Wid.gameObject);
         WidHeight = (int)(dh + 0.5f) + 16;

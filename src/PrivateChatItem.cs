@@ -104,12 +104,13 @@ public class PrivateChatItem : BaseUIItem
 		int cutHeight = 15;
 		if( this.IsSelfTalk) {
 			// 计算Label距离
-			labelHeigth = SelfItem.ui.Sprite_Wid.transform.position.y - SelfItem.ui.Sprite_MsgBg.transform.position.y + SelfItem.ui.Sprite_MsgBg.height;
+			float widY = base.transform.InverseTransformPoint(SelfItem.ui.Sprite_Wid.transform.position).y;
+			labelHeigth = widY - base.transform.InverseTransformPoint(SelfItem.ui.Sprite_MsgBg.transform.position).y + SelfItem.ui.Sprite_MsgBg.height;
 			
-			Vector3 pos = SelfItem.ui.Sprite_Line.transform.position;
+			Vector3 pos = base.transform.InverseTransformPoint(SelfItem.ui.Sprite_Line.transform.position);
 			// The divider line sits cutHeight below the bubble.
-			pos.y = SelfItem.ui.Sprite_Wid.transform.position.y - labelHeigth - cutHeight;
-			SelfItem.ui.Sprite_Line.transform.position = pos;
+			pos.y = widY - labelHeigth - cutHeight;
+			SelfItem.ui.Sprite_Line.transform.position = base.transform.TransformPoint(pos);
 			
 			labelHeigth += SelfItem.ui.Sprite_Line.height + cutHeight;
 			
@@ -119,11 +120,12 @@ public class PrivateChatItem : BaseUIItem
 			NGUITools.UpdateWidgetCollider(SelfItem.ui.Sprite_Wid.gameObject);
 		} else {
 			// 计算Label距离
-			labelHeigth = OtherItem.ui.Sprite_Wid.transform.position.y - OtherItem.ui.Sprite_MsgBg.transform.position.y + OtherItem.ui.Sprite_MsgBg.height;
+			float widY = base.transform.InverseTransformPoint(OtherItem.ui.Sprite_Wid.transform.position).y;
+			labelHeigth = widY - base.transform.InverseTransformPoint(OtherItem.ui.Sprite_MsgBg.transform.position).y + OtherItem.ui.Sprite_MsgBg.height;
 			
-			Vector3 pos = OtherItem.ui.Sprite_Line.transform.position;
-			pos.y = OtherItem.ui.Sprite_Wid.transform.position.y - labelHeigth - cutHeight;
-			OtherItem.ui.Sprite_Line.transform.position = pos;
+			Vector3 pos = base.transform.InverseTransformPoint(OtherItem.ui.Sprite_Line.transform.position);
+			pos.y = widY - labelHeigth - cutHeight;
+			OtherItem.ui.Sprite_Line.transform.position = base.transform.TransformPoint(pos);
 			
 			labelHeigth += OtherItem.ui.Sprite_Line.height + cutHeight;
 			
