@@ -59,7 +59,7 @@ public class RolePlayerItem : BaseUIItem
         ui.GameObj_NotHave.SetActive(false);
 		message.m_view_role_list_toc.m_role_info_item roleInfo = UIRoleCenter.Instance.CurRoleInfo();
 
-		bool isUsing = Info.bodyConfig.Id == roleInfo.avatar.body;
+		bool isUsing = roleInfo != null && Info.bodyConfig.Id == roleInfo.avatar.body;
         ui.m_Button_OnUse.gameObject.SetActive(isUsing);
         ui.m_Button_ToUse.gameObject.SetActive(!isUsing);
     }
