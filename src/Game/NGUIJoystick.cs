@@ -155,7 +155,7 @@ namespace Game
 
         private void HandleKey()
         {
-            if (UnityEngine.Input.GetKey(KeyCode.W))
+            if (m_UseY && UnityEngine.Input.GetKey(KeyCode.W))
             {
                 UserControl.ControlChanged = true;
                 // lasth tracks the vertical axis and lastv the horizontal, despite the names; they
@@ -163,32 +163,32 @@ namespace Game
                 lasth = 1;
                 m_VerticalVirtualAxis.Update(1);
             }
-            else if (UnityEngine.Input.GetKey(KeyCode.S))
+            else if (m_UseY && UnityEngine.Input.GetKey(KeyCode.S))
             {
                 UserControl.ControlChanged = true;
                 lasth = 1;
                 m_VerticalVirtualAxis.Update(-1);
             }
-            else if (lasth != 0)
+            else if (m_UseY && lasth != 0)
             {
                 UserControl.ControlChanged = true;
                 lasth = 0;
                 m_VerticalVirtualAxis.Update(0);
             }
             // W takes precedence over S, and A over D, when both are held.
-            if (UnityEngine.Input.GetKey(KeyCode.A))
+            if (m_UseX && UnityEngine.Input.GetKey(KeyCode.A))
             {
                 UserControl.ControlChanged = true;
                 lastv = 1;
                 m_HorizontalVirtualAxis.Update(-1);
             }
-            else if (UnityEngine.Input.GetKey(KeyCode.D))
+            else if (m_UseX && UnityEngine.Input.GetKey(KeyCode.D))
             {
                 UserControl.ControlChanged = true;
                 lastv = 1;
                 m_HorizontalVirtualAxis.Update(1);
             }
-            else if (lastv != 0)
+            else if (m_UseX && lastv != 0)
             {
                 UserControl.ControlChanged = true;
                 lastv = 0;
