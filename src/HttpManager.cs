@@ -143,7 +143,7 @@ public class HttpManager : MonoBehaviour, IDisposable
         };
     }
 
-    void Destroy()
+    void OnDestroy()
     {
         this.Dispose();
         _instance = null;
