@@ -192,7 +192,7 @@ public class GameUtil
             return false;
         }
 
-        bool b = UnSafeTextCheck.IsUnSafe(str);
+        bool b = UnSafeTextCheck.IsSafe(str);
         if (!b)
         {
             Singleton<UIManager>.Instance.ShowTip("包含敏感词，请重新设置！");

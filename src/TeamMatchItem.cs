@@ -254,8 +254,8 @@ public class TeamMatchItem : BaseUIItem
 
 
         string value = ui.Input_NickName.value;
-        bool isUnSafe = UnSafeTextCheck.IsUnSafe(value);
-        if (!isUnSafe)
+        bool isSafe = UnSafeTextCheck.IsSafe(value);
+        if (!isSafe)
         {
             Singleton<UIManager>.Instance.ShowTip("呢称包含敏感词，请重新设置！");
             return;
@@ -281,8 +281,8 @@ public class TeamMatchItem : BaseUIItem
             return;
         }
 
-        bool isUnSafe = UnSafeTextCheck.IsUnSafe(value);
-        if (!isUnSafe)
+        bool isSafe = UnSafeTextCheck.IsSafe(value);
+        if (!isSafe)
         {
             Singleton<UIManager>.Instance.ShowTip("呢称包含敏感词，请重新设置！");
             return;

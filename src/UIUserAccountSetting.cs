@@ -104,8 +104,7 @@ public class UIUserAccountSetting : MonoBehaviour
 			Singleton<UIManager>.Instance.ShowTip ("还有非法字符sos,请重新输入!");
 			return;
 		}
-		// Despite its name, a false result here is treated as containing blocked words.
-		bool isSafeName = UnSafeTextCheck.IsUnSafe (str);
+		bool isSafeName = UnSafeTextCheck.IsSafe (str);
 		if (!isSafeName) {
 			Singleton<UIManager>.Instance.ShowTip ("呢称包含敏感词，请重新设置！");
 			return;

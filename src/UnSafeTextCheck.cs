@@ -3,7 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// Blocked-word check for names and texts; the words come from Resources/unsafetext, one per line.
-/// As its callers use it, IsUnSafe answers true when the text passes (holds no listed word).
+/// IsSafe answers true when the text passes (holds no listed word).
 /// </summary>
 public class UnSafeTextCheck
 {
@@ -21,7 +21,7 @@ public class UnSafeTextCheck
         }
     }
 
-    public static bool IsUnSafe(string text)
+    public static bool IsSafe(string text)
     {
         foreach (string word in m_words)
         {
