@@ -208,9 +208,8 @@ public class GWNetManager : TSingleton<GWNetManager>
     /// </summary>
     public void SetSendHeartTime()
     {
-        // Message 403 goes out as the heartbeat, and the next send is scheduled HeartPackTime
-        // seconds ahead.
-        Send(403, null);
+        // The heartbeat goes out, and the next send is scheduled HeartPackTime seconds ahead.
+        Send((int)message.MsgType.GWHeartBeat, null);
         this.NextSendHeartPacketTime = Time.realtimeSinceStartup + HeartPackTime;
     }
 

@@ -87,6 +87,6 @@ public class NewGuideMgr :  TSingleton<NewGuideMgr>
     {
         m_pause_game_tos tos = new m_pause_game_tos();
         tos.yes = isPause;
-        TSingleton<NetManager>.Instance.Send(18, tos);
+        TSingleton<NetManager>.Instance.Send((int)MsgType.PauseGame, tos);
     }
 }

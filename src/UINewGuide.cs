@@ -40,8 +40,8 @@ public class UINewGuide : BaseUI
         ui = new NewGuideUINode();
         ui.InitListen(transform);
         //监听转换引导消息
-        NetManager.Instance.RegHandler<m_tutorial_complete_toc>(20, OnTutorialComplete);
-        NetManager.Instance.RegHandler<m_tutorial_reset_toc>(19, OnTutorialReset);
+        NetManager.Instance.RegHandler<m_tutorial_complete_toc>((int)MsgType.TutorialComplete, OnTutorialComplete);
+        NetManager.Instance.RegHandler<m_tutorial_reset_toc>((int)MsgType.TutorialReset, OnTutorialReset);
 
         ui.m_Button_CloseInstruction.onClick = BtnInstructionClick;
         ui.m_Button_CloseGril.onClick = BtnGrilClick;
@@ -69,8 +69,8 @@ public class UINewGuide : BaseUI
         if(pointObj!=null)
             GameObject.Destroy(pointObj);
         //取消监听转换引导消息
-        NetManager.Instance.UnRegHandler<m_tutorial_complete_toc>(20, OnTutorialComplete);
-        NetManager.Instance.UnRegHandler<m_tutorial_reset_toc>(19, OnTutorialReset);
+        NetManager.Instance.UnRegHandler<m_tutorial_complete_toc>((int)MsgType.TutorialComplete, OnTutorialComplete);
+        NetManager.Instance.UnRegHandler<m_tutorial_reset_toc>((int)MsgType.TutorialReset, OnTutorialReset);
     }
     void Update()
     {

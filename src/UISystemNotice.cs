@@ -24,7 +24,7 @@ public class UISystemNotice : BaseUI
         ui = new SystemNoticeUINode();
         ui.InitListen(this.transform);
         ui.GameObj_Notice.SetActive(false);
-        EvveMex.TSingleton<NetManager>.Instance.RegHandler<m_system_broadcast_toc>(301, onBroadcast);
+        EvveMex.TSingleton<NetManager>.Instance.RegHandler<m_system_broadcast_toc>((int)MsgType.SystemBroadcast, onBroadcast);
     }
     protected override void OnOpen()
     {
@@ -41,7 +41,7 @@ public class UISystemNotice : BaseUI
     public override void OnDestroy()
     {
         base.OnDestroy();
-        EvveMex.TSingleton<NetManager>.Instance.UnRegHandler<m_system_broadcast_toc>(301, onBroadcast);
+        EvveMex.TSingleton<NetManager>.Instance.UnRegHandler<m_system_broadcast_toc>((int)MsgType.SystemBroadcast, onBroadcast);
     }
 
     private void showNotice()

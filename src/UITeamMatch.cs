@@ -29,8 +29,8 @@ public class UITeamMatch : BaseUI
         ui.m_Button_StartMatch.onClick = OnStartMatchClick;
 
         // Both handlers are removed again in OnClose.
-        EvveMex.TSingleton<GWNetManager>.Instance.RegHandler<m_team_infoupdate_toc>(703, OnTeamInfoUpdate);
-        EvveMex.TSingleton<GWNetManager>.Instance.RegHandler<m_team_get_invitation_list_toc>(711, OnTeamGetInvitationList);
+        EvveMex.TSingleton<GWNetManager>.Instance.RegHandler<m_team_infoupdate_toc>((int)MsgType.m_team_infoupdate, OnTeamInfoUpdate);
+        EvveMex.TSingleton<GWNetManager>.Instance.RegHandler<m_team_get_invitation_list_toc>((int)MsgType.m_team_get_invitation_list, OnTeamGetInvitationList);
 
         isOpenChat = false;
     }
@@ -52,8 +52,8 @@ public class UITeamMatch : BaseUI
     protected override void OnClose()
     {
         base.OnClose();
-        EvveMex.TSingleton<GWNetManager>.Instance.UnRegHandler<m_team_infoupdate_toc>(703, OnTeamInfoUpdate);
-        EvveMex.TSingleton<GWNetManager>.Instance.UnRegHandler<m_team_get_invitation_list_toc>(711, OnTeamGetInvitationList);
+        EvveMex.TSingleton<GWNetManager>.Instance.UnRegHandler<m_team_infoupdate_toc>((int)MsgType.m_team_infoupdate, OnTeamInfoUpdate);
+        EvveMex.TSingleton<GWNetManager>.Instance.UnRegHandler<m_team_get_invitation_list_toc>((int)MsgType.m_team_get_invitation_list, OnTeamGetInvitationList);
         Singleton<chatspace.ChatData>.Instance.ClearTeamChat();
     }
 
