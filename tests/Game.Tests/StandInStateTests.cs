@@ -18,6 +18,10 @@ public class StandInStateTests
             Assert.Contains("UIMatch(Clone)", screens[2]);
             // The clock goes on from the first client's time: a new match would still be at its kick-off.
             Assert.True(string.CompareOrdinal(Client.Between(screens[2], "Label_Time \"", "\""), "00:05") > 0);
+
+            // Clicked at once, the bar logs in and its scheduled resume is dropped: that one would hide the bar and log in again.
+            string clicked = new Client(first, Client.Login("2", "click Button_StartGame", "wait 0.5", "click Button_ContioneGame", "wait 1.2", "show")).Output();
+            Assert.Contains("Trans_Contione\n          Label_Loading \"继续进入比赛中...\"", clicked);
         });
     }
 
