@@ -78,4 +78,32 @@ public class RelationTests
             Assert.Contains("Label_PageNum \"1/1\"", page);
         });
     }
+
+    [Fact]
+    public void TheBlacklistRowOfABlockedPlayerShowsNoRemarkOfAFollowedOne()
+    {
+        Client.WithServer(server =>
+        {
+            Client first = new Client(Client.Login("1"));
+            first.Output();
+            GameServer.Session self = server.Players.Single();
+            // Two more players: b followed with a remark, c blocked; c's row reuses the one that showed b.
+            using (HttpClient http = new HttpClient())
+            {
+                for (int i = 0; i < 2; i++)
+                {
+                    string b = Convert.ToBase64String(Encoding.UTF8.GetBytes("c=1"));
+                    http.PostAsync("http://127.0.0.1:" + GlobalCfg.ServerPORT + "/msg", new FormUrlEncodedContent(new Dictionary<string, string> { { "b", b } })).Wait();
+                }
+            }
+            GameServer.Session[] others = server.Players.Where(p => p != self).ToArray();
+            self.Follows[others[0].RoleId] = 0;
+            self.NoteNames[others[0].RoleId] = "pal";
+            self.Blacks.Add(others[1].RoleId);
+            string shown = new Client(first, Client.Login("1.5", "click Button_Relation", "wait 1",
+                "toggle Toggle_Blacklist", "wait 1", "show")).Output();
+
+            Assert.Contains("Label_NickName \"\"", Row(shown, "Toggle_Blacklist = on", others[1].NewAccount));
+        });
+    }
 }
