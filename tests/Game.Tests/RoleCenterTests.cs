@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using Xunit;
 
@@ -22,5 +23,23 @@ public class RoleCenterTests
             Assert.Contains("Label_NameFW \"球员4\"", screens[1]);
             Assert.Equal(4, server.Players.Single().Bag.avatar_f.body);
         });
+    }
+
+    [Fact]
+    public void HeightReadsTheSameUnderADecimalCommaLocale()
+    {
+        // The avatar table writes heights with a decimal point (1.8); a device whose locale has a
+        // decimal comma still shows 180CM. The client inherits the locale from this process.
+        string locale = Environment.GetEnvironmentVariable("LC_ALL");
+        Environment.SetEnvironmentVariable("LC_ALL", "de_DE.UTF-8");
+        try
+        {
+            Client.WithServer(server => Assert.Contains("Label_Height \"180CM\"",
+                Client.Run(Client.Login("3", "click Button_Players", "wait 1", "show"))));
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("LC_ALL", locale);
+        }
     }
 }
