@@ -192,7 +192,7 @@ public class GameUtil
             return false;
         }
 
-        bool b = UnSafeTextCheck.IsUnSafe(str);
+        bool b = UnSafeTextCheck.IsSafe(str);
         if (!b)
         {
             Singleton<UIManager>.Instance.ShowTip("包含敏感词，请重新设置！");
@@ -428,7 +428,7 @@ public class GameUtil
         MemoryStream ms = new MemoryStream();
         //执行序列化
         bf.Serialize(ms, type);
-        return ms.GetBuffer();
+        return ms.ToArray();
     }
 
     public static T BytesTo<T>(byte[] bytes)

@@ -254,8 +254,8 @@ public class TeamMatchItem : BaseUIItem
 
 
         string value = ui.Input_NickName.value;
-        bool isUnSafe = UnSafeTextCheck.IsUnSafe(value);
-        if (!isUnSafe)
+        bool isSafe = UnSafeTextCheck.IsSafe(value);
+        if (!isSafe)
         {
             Singleton<UIManager>.Instance.ShowTip("呢称包含敏感词，请重新设置！");
             return;
@@ -281,8 +281,8 @@ public class TeamMatchItem : BaseUIItem
             return;
         }
 
-        bool isUnSafe = UnSafeTextCheck.IsUnSafe(value);
-        if (!isUnSafe)
+        bool isSafe = UnSafeTextCheck.IsSafe(value);
+        if (!isSafe)
         {
             Singleton<UIManager>.Instance.ShowTip("呢称包含敏感词，请重新设置！");
             return;
@@ -292,7 +292,10 @@ public class TeamMatchItem : BaseUIItem
         // string.Length. Only values longer than 14 by that count are shortened here.
         if (len > 14)
         {
-            value = value.Substring(0, 13);
+            while (value.Length > 0 && GameUtil.StringLength(value) > 14)
+            {
+                value = value.Substring(0, value.Length - 1);
+            }
         }
 
         Singleton<PlayerSetting>.Instance.TeamMatchNickName = value;

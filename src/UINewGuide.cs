@@ -40,8 +40,8 @@ public class UINewGuide : BaseUI
         ui = new NewGuideUINode();
         ui.InitListen(transform);
         //监听转换引导消息
-        NetManager.Instance.RegHandler<m_tutorial_complete_toc>(20, OnTutorialComplete);
-        NetManager.Instance.RegHandler<m_tutorial_reset_toc>(19, OnTutorialReset);
+        NetManager.Instance.RegHandler<m_tutorial_complete_toc>((int)MsgType.TutorialComplete, OnTutorialComplete);
+        NetManager.Instance.RegHandler<m_tutorial_reset_toc>((int)MsgType.TutorialReset, OnTutorialReset);
 
         ui.m_Button_CloseInstruction.onClick = BtnInstructionClick;
         ui.m_Button_CloseGril.onClick = BtnGrilClick;
@@ -69,8 +69,8 @@ public class UINewGuide : BaseUI
         if(pointObj!=null)
             GameObject.Destroy(pointObj);
         //取消监听转换引导消息
-        NetManager.Instance.UnRegHandler<m_tutorial_complete_toc>(20, OnTutorialComplete);
-        NetManager.Instance.UnRegHandler<m_tutorial_reset_toc>(19, OnTutorialReset);
+        NetManager.Instance.UnRegHandler<m_tutorial_complete_toc>((int)MsgType.TutorialComplete, OnTutorialComplete);
+        NetManager.Instance.UnRegHandler<m_tutorial_reset_toc>((int)MsgType.TutorialReset, OnTutorialReset);
     }
     void Update()
     {
@@ -528,10 +528,10 @@ public class UINewGuide : BaseUI
         {
             string[] curArr = str.Split(',');
             // Expects "x,y,z". An empty string gives Vector3.zero; fewer than three parts throws,
-            // and float.Parse uses the current culture.
-            curVector.x = float.Parse(curArr[0]);
-            curVector.y = float.Parse(curArr[1]);
-            curVector.z = float.Parse(curArr[2]);
+            // and float.Parse uses the invariant culture.
+            curVector.x = float.Parse(curArr[0], System.Globalization.CultureInfo.InvariantCulture);
+            curVector.y = float.Parse(curArr[1], System.Globalization.CultureInfo.InvariantCulture);
+            curVector.z = float.Parse(curArr[2], System.Globalization.CultureInfo.InvariantCulture);
         }
 
         return curVector;
