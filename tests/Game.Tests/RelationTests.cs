@@ -51,18 +51,9 @@ public class RelationTests
     {
         Client.WithServer(server =>
         {
-            Client first = new Client(Client.Login("1"));
-            first.Output();
-            GameServer.Session self = server.Players.Single();
-            // Six more players (Login_1 alone makes one), all followed: five on the first page, one on the second.
-            using (HttpClient http = new HttpClient())
-            {
-                for (int i = 0; i < 6; i++)
-                {
-                    string b = Convert.ToBase64String(Encoding.UTF8.GetBytes("c=1"));
-                    http.PostAsync("http://127.0.0.1:" + GlobalCfg.ServerPORT + "/msg", new FormUrlEncodedContent(new Dictionary<string, string> { { "b", b } })).Wait();
-                }
-            }
+            // Six more players, all followed: five on the first page, one on the second.
+            GameServer.Session self;
+            Client first = PlayerAndOthers(server, 6, out self);
             foreach (GameServer.Session other in server.Players.Where(p => p != self))
             {
                 self.Follows[other.RoleId] = 0;
@@ -84,18 +75,9 @@ public class RelationTests
     {
         Client.WithServer(server =>
         {
-            Client first = new Client(Client.Login("1"));
-            first.Output();
-            GameServer.Session self = server.Players.Single();
             // Two more players: b followed with a remark, c blocked; c's row reuses the one that showed b.
-            using (HttpClient http = new HttpClient())
-            {
-                for (int i = 0; i < 2; i++)
-                {
-                    string b = Convert.ToBase64String(Encoding.UTF8.GetBytes("c=1"));
-                    http.PostAsync("http://127.0.0.1:" + GlobalCfg.ServerPORT + "/msg", new FormUrlEncodedContent(new Dictionary<string, string> { { "b", b } })).Wait();
-                }
-            }
+            GameServer.Session self;
+            Client first = PlayerAndOthers(server, 2, out self);
             GameServer.Session[] others = server.Players.Where(p => p != self).ToArray();
             self.Follows[others[0].RoleId] = 0;
             self.NoteNames[others[0].RoleId] = "pal";
@@ -105,5 +87,22 @@ public class RelationTests
 
             Assert.Contains("Label_NickName \"\"", Row(shown, "Toggle_Blacklist = on", others[1].NewAccount));
         });
+    }
+
+    /// <summary>A client that has logged in once (its player is self), then that many more players made through /msg (Login_1 alone makes one).</summary>
+    private static Client PlayerAndOthers(GameServer.Server server, int others, out GameServer.Session self)
+    {
+        Client first = new Client(Client.Login("1"));
+        first.Output();
+        self = server.Players.Single();
+        using (HttpClient http = new HttpClient())
+        {
+            for (int i = 0; i < others; i++)
+            {
+                string b = Convert.ToBase64String(Encoding.UTF8.GetBytes("c=1"));
+                http.PostAsync("http://127.0.0.1:" + GlobalCfg.ServerPORT + "/msg", new FormUrlEncodedContent(new Dictionary<string, string> { { "b", b } })).Wait();
+            }
+        }
+        return first;
     }
 }
