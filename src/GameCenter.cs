@@ -56,9 +56,9 @@ public class GameCenter : MonoBehaviour
     }
     void Update()
     {
-        // A key-up quits, or shows the platform exit dialog, before the key-down double-press
-        // check below can apply.
-        if (Input.GetKeyUp(KeyCode.Escape))
+        // On an agent platform a key-up shows its exit dialog, or quits; elsewhere the key-down
+        // double-press check below applies.
+        if (Input.GetKeyUp(KeyCode.Escape) && GlobalCfg.IsAgent)
         {
             if (GlobalCfg.IsAgent && FNSdkCallbackUnity.Instance.IsSupportFunction(FNSdkSupportFunction.FUNC_showPlatformExitDialog))
             {

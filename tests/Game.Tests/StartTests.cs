@@ -17,6 +17,18 @@ public class StartTests
         Assert.Contains("\"连接超时!\"", parts[1]);
     }
 
+    [Fact]
+    public void BackKeyShowsTipOnFirstPressAndQuitsOnSecond()
+    {
+        // Once quit, no frame runs, so closing the notice no longer ends in the connection tip.
+        string once = Client.Run("wait 3", "key Escape", "wait 1", "show", "click Button_CloseNoticeButton", "wait 1", "show");
+        string twice = Client.Run("wait 3", "key Escape", "wait 0.5", "key Escape", "wait 1", "click Button_CloseNoticeButton", "wait 1", "show");
+
+        Assert.Contains("\"在按一次退出游戏\"", once);
+        Assert.Contains("\"连接超时!\"", once);
+        Assert.DoesNotContain("\"连接超时!\"", twice);
+    }
+
     private static string NoticeText()
     {
         ConfigManager.LoadAllConfig();
