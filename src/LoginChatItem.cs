@@ -37,11 +37,11 @@ public class LoginChatItem : BaseUIItem
 
         if (isMe)
         {
-            ui.Label_TxtUserName.text = ui.Label_TxtUserName.text = string.Format(chatUserNameFormat, Singleton<GameData>.Instance.NewAccount);
+            ui.Label_VoiceUserName.text = ui.Label_TxtUserName.text = string.Format(chatUserNameFormat, Singleton<GameData>.Instance.NewAccount);
         }
         else
         {
-            ui.Label_TxtUserName.text = ui.Label_TxtUserName.text = string.Format(chatUserNameFormat, Info.UserNewAccount);
+            ui.Label_VoiceUserName.text = ui.Label_TxtUserName.text = string.Format(chatUserNameFormat, Info.UserNewAccount);
         }
 
         ui.Label_TextChatMsg.text = Info.Text;
