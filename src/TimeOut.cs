@@ -11,7 +11,7 @@ public class TimeOut
     public bool CheckTimeout(float progress)
     {
         float now = UnityEngine.Time.time;
-        if (now - beforTime > TIME_OUT)
+        if (now - beforTime > TIME_OUT && beforProgress == progress)
         {
             return true;
         }
