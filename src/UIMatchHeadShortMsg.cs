@@ -150,9 +150,8 @@ public class UIMatchHeadShortMsg : BaseUI
     }
 
     /// <summary>
-    /// The item is registered in curMsgItemDic after Init, yet Init can already destroy it and
-    /// remove the id when every list is empty. The later assignment then puts a destroyed component
-    /// back into the dictionary.
+    /// The item is registered in curMsgItemDic before Init, as Init destroys it and removes the id
+    /// when every list is empty.
     /// </summary>
     private void CeartNewItem(HeadSM msg)
     {
@@ -160,8 +159,8 @@ public class UIMatchHeadShortMsg : BaseUI
         item.transform.parent = ui.RootTrans;
         ShortMsgItem itemCom = item.AddComponent<ShortMsgItem>();
         item.name = msg.playerId + " _  " + msg.player.Name;
-        itemCom.Init(msg);
         curMsgItemDic[msg.playerId] = itemCom;
+        itemCom.Init(msg);
     }
 
     protected override void OnClose()
