@@ -332,6 +332,7 @@ public class GameUtil
         else
         {
             flag = "flag_" + country.flagId;
+            county_name = country.Name;
         }
         if (city != null)
         {
