@@ -132,7 +132,7 @@ namespace UnityNetwork
         /// </summary>
         private void ParseData()
         {
-            if (data != null && data.Length >= 6)
+            if (data != null && (data.Length >= 6 || data.Length == 3))
             {
                 if (data.Length == 3)
                 {
