@@ -60,7 +60,7 @@ public class GameCenter : MonoBehaviour
         // double-press check below applies.
         if (Input.GetKeyUp(KeyCode.Escape) && GlobalCfg.IsAgent)
         {
-            if (GlobalCfg.IsAgent && FNSdkCallbackUnity.Instance.IsSupportFunction(FNSdkSupportFunction.FUNC_showPlatformExitDialog))
+            if (FNSdkCallbackUnity.Instance.IsSupportFunction(FNSdkSupportFunction.FUNC_showPlatformExitDialog))
             {
                 FNSdk.Instance().ShowExitDialog();
             }
