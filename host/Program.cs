@@ -1,7 +1,8 @@
 // The engine's part of the start, as Unity does it: builds the start scene (the GameCenter object and
 // "UI Root/Camera/Anchor/LoadingUI", kept across scene loads) and, as a match scene loads, that scene's
 // plain objects; then runs the player loop. Typed commands come from standard
-// input between frames: the console device's (click, type, key, toggle, show), `wait <seconds>`, `quit`.
+// input between frames: the console device's (click, type, key, toggle, show), `wait <seconds>` (of game
+// time: that many frames, so a busy machine runs them more slowly but the same), `quit`.
 using System;
 using System.Collections.Concurrent;
 using System.Globalization;
@@ -99,7 +100,7 @@ public static class Program
         {
             float seconds;
             float.TryParse(line.Substring(4).Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out seconds);
-            EngineHost.RunUntil(() => false, seconds);
+            EngineHost.RunFrames((int)Math.Round(seconds / EngineHost.FrameDeltaTime));
         }
         else
         {

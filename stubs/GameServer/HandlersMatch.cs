@@ -419,30 +419,35 @@ namespace GameServer
                 m.Possession[Home(m.Holder) ? 0 : 1]++;
                 return;
             }
-            m.BallX += m.BallVx * dt;
-            m.BallZ += m.BallVz * dt;
+            // It rolls in steps of at most half the reach, so that it can't pass through a player.
+            int steps = Math.Max(1, (int)Math.Ceiling(Math.Sqrt(m.BallVx * m.BallVx + m.BallVz * m.BallVz) * dt / (Reach / 2)));
+            for (int k = 0; k < steps && m.Holder < 0; k++)
+            {
+                m.BallX += m.BallVx * dt / steps;
+                m.BallZ += m.BallVz * dt / steps;
+                if (Math.Abs(m.BallZ) > HalfWidth)
+                {
+                    m.BallVz = -m.BallVz;
+                    m.BallZ = Math.Sign(m.BallZ) * HalfWidth;
+                }
+                if (Math.Abs(m.BallX) > HalfLength && Math.Abs(m.BallZ) >= GoalHalfWidth)
+                {
+                    m.BallVx = -m.BallVx;
+                    m.BallX = Math.Sign(m.BallX) * HalfLength;
+                }
+                int picker = Enumerable.Range(0, m.Users.Count).Where(i => Distance(m, i) < Reach).DefaultIfEmpty(-1).First();
+                if (picker >= 0 && Math.Abs(m.BallX) < HalfLength)
+                {
+                    if (m.LastTouch >= 0 && Home(m.LastTouch) != Home(picker))
+                    {
+                        m.Stats[picker].intercept++;
+                    }
+                    SetHolder(m, picker);
+                    m.BallVx = m.BallVz = 0f;
+                }
+            }
             m.BallVx *= 0.95f;
             m.BallVz *= 0.95f;
-            if (Math.Abs(m.BallZ) > HalfWidth)
-            {
-                m.BallVz = -m.BallVz;
-                m.BallZ = Math.Sign(m.BallZ) * HalfWidth;
-            }
-            if (Math.Abs(m.BallX) > HalfLength && Math.Abs(m.BallZ) >= GoalHalfWidth)
-            {
-                m.BallVx = -m.BallVx;
-                m.BallX = Math.Sign(m.BallX) * HalfLength;
-            }
-            int picker = Enumerable.Range(0, m.Users.Count).Where(i => Distance(m, i) < Reach).DefaultIfEmpty(-1).First();
-            if (picker >= 0 && Math.Abs(m.BallX) < HalfLength)
-            {
-                if (m.LastTouch >= 0 && Home(m.LastTouch) != Home(picker))
-                {
-                    m.Stats[picker].intercept++;
-                }
-                SetHolder(m, picker);
-                m.BallVx = m.BallVz = 0f;
-            }
         }
 
         private static m_entity_synchronization_event_toc Sync(Match m)

@@ -1,4 +1,4 @@
-// The player loop of the engine stand-in (not a Unity type): the host calls Step/RunFrames/RunUntil.
+// The player loop of the engine stand-in (not a Unity type): the host calls Step/RunFrames.
 // It keeps the scene's root objects and the live scripts, sends the life-cycle messages (found by
 // name on the script's class chain, private or public, cached per type) and does Destroy.
 using System;
@@ -63,15 +63,6 @@ namespace UnityEngine
             for (int i = 0; i < n && !QuitRequested; i++)
                 PacedStep();
             SendQuit();
-        }
-
-        public static bool RunUntil(Func<bool> done, float seconds)
-        {
-            Stopwatch wall = Stopwatch.StartNew();
-            while (!done() && !QuitRequested && wall.Elapsed.TotalSeconds < seconds)
-                PacedStep();
-            SendQuit();
-            return done();
         }
 
         // OnApplicationQuit to every script once, after Application.Quit()
